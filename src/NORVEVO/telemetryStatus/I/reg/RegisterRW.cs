@@ -1,0 +1,105 @@
+namespace NORVEVO.telemetryStatus.I.reg
+{
+    /// <summary>
+    /// A register that can be written: it holds a target value next to the value last read.
+    /// </summary>
+    public class RegisterRW : Register
+    {
+        private bool targetBeenSet;
+        private string writeString;
+        private uint targetValue;
+
+        /// <summary>
+        /// Until a target is set explicitly, the target follows the last read value. Once set, it
+        /// stays fixed until UndoTargetSet.
+        /// </summary>
+        public uint TargetValue
+        {
+            get
+            {
+                if (!targetBeenSet && Value != null)
+                {
+                    targetValue = (uint)Value;
+                }
+                return targetValue;
+            }
+            set
+            {
+                targetValue = value;
+                targetBeenSet = true;
+            }
+        }
+
+        public bool TargetBeenSet
+        {
+            get
+            {
+                return targetBeenSet;
+            }
+        }
+
+        /// <summary>
+        /// Throws InvalidOperationException when Value is null, because the null is cast to uint.
+        /// </summary>
+        public void UndoTargetSet()
+        {
+            targetBeenSet = false;
+            targetValue = (uint)Value;
+        }
+
+        public RegisterRW(string registerDescriptionLine) : base(registerDescriptionLine)
+        {
+            // The frame is STX, the address with bit 7 set as the write flag, the target in four
+            // bytes big-endian, then ETX. It is built once in the constructor. At that point no
+            // value has been read, so the target bytes are whatever TargetValue holds then, and
+            // later target changes do not alter writeString.
+            byte[] bytes = new byte[7] {
+                0x02,
+                (byte)((byte)Address | 0x80),
+                (byte)((uint)(TargetValue >> 24)),
+                (byte)((uint)(TargetValue >> 16)),
+                (byte)((uint)(TargetValue >> 8)),
+                (byte)((uint)(TargetValue >> 0)),
+                0x03
+            };
+            // Encoding.Default is the system ANSI code page, so bytes of 0x80 and above may not
+            // round-trip through the string.
+            writeString = System.Text.Encoding.Default.GetString(bytes);
+        }
+
+        public string getWriteCommand()
+        {
+            return writeString;
+        }
+
+        /// <summary>
+        /// An unset target counts as up to date. With a set target, a null read value throws on the
+        /// cast and the catch reports false.
+        /// </summary>
+        public bool IsRegisterUpToDate()
+        {
+            try
+            {
+                if (TargetBeenSet)
+                {
+                    if (TargetValue == (uint)value)
+                    {
+                        return true;
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                }
+                else
+                {
+                    return true;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+        }
+    }
+}
