@@ -274,16 +274,16 @@ namespace Modem_Register_test
                 {
                     // SInvoke is used so these updates can be called from a thread other than the
                     // UI thread. Content is filtered by the current access level.
-                    VALNOTECUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.SetContent(modem.GetInfoDataObjects(brukerLevel).ToArray(), modem.CatagoriesOfData) );
-                    VALNOTECUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.UpdateContent());
+                    EBSUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.SetContent(modem.GetInfoDataObjects(brukerLevel).ToArray(), modem.CatagoriesOfData) );
+                    EBSUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.UpdateContent());
 
                     // The full register view and the custom write list are filled only for expert
                     // users. Other levels get both cleared below.
                     if (brukerLevel == AccessLevel.Expert)
                     {
                         //allRegisterView
-                        VALNOTECUtil.SInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.SetContent(modem.allRegisters.ToArray(), null));
-                        VALNOTECUtil.SInvoke(comboBoxCustomRegisterToChange, () =>
+                        EBSUtil.SInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.SetContent(modem.allRegisters.ToArray(), null));
+                        EBSUtil.SInvoke(comboBoxCustomRegisterToChange, () =>
                         {
                             comboBoxCustomRegisterToChange.Items.Clear();
                             foreach (RegisterRW rw in modem.AllRegister.FindAll(p => p is RegisterRW))
@@ -295,12 +295,12 @@ namespace Modem_Register_test
                     }
                     else //non-expert
                     {
-                        VALNOTECUtil.SInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.Controls.Clear());
-                        VALNOTECUtil.SInvoke(comboBoxCustomRegisterToChange, () => comboBoxCustomRegisterToChange.Items.Clear());
+                        EBSUtil.SInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.Controls.Clear());
+                        EBSUtil.SInvoke(comboBoxCustomRegisterToChange, () => comboBoxCustomRegisterToChange.Items.Clear());
                     }
 
-                    VALNOTECUtil.SInvoke(listPanelSettings, () => listPanelSettings.SetContent(modem.GetSettingDataObjects(brukerLevel, false).ToArray(), modem.CatagoriesOfData) );
-                    VALNOTECUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateContent());
+                    EBSUtil.SInvoke(listPanelSettings, () => listPanelSettings.SetContent(modem.GetSettingDataObjects(brukerLevel, false).ToArray(), modem.CatagoriesOfData) );
+                    EBSUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateContent());
 
                     // Holds one flag per dynamic data object, in the same order as
                     // GetDynamicDataObjects returns them. The list passed to SetContent below must
@@ -317,9 +317,9 @@ namespace Modem_Register_test
                             hasSettingList.Add(false);
                     }
 
-                    VALNOTECUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.SetContent(
+                    EBSUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.SetContent(
                         modem.GetDynamicDataObjects(brukerLevel).ToArray(), hasSettingList.ToArray(), modem, modem.CatagoriesOfData));
-                    VALNOTECUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.UpdateContent());
+                    EBSUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.UpdateContent());
                 }
                 catch
                 {
@@ -332,9 +332,9 @@ namespace Modem_Register_test
 
         private void UpdateStaticTableContents()
         {
-            VALNOTECUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.UpdateContent());
+            EBSUtil.SInvoke(listPanelStaticInfo, () => listPanelStaticInfo.UpdateContent());
 
-            VALNOTECUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateContent());
+            EBSUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateContent());
         }
 
         /// <summary>
@@ -347,14 +347,14 @@ namespace Modem_Register_test
                 if (brukerLevel == AccessLevel.Expert)
                 {
                     // Uses BInvoke rather than SInvoke, unlike the other table updates here.
-                    VALNOTECUtil.BInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.UpdateContent());
+                    EBSUtil.BInvoke(listPanelAllRegistersView, () => listPanelAllRegistersView.UpdateContent());
                 }
 
-                VALNOTECUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.UpdateContent());
+                EBSUtil.SInvoke(listPanelDynamicDataWithZero, () => listPanelDynamicDataWithZero.UpdateContent());
 
                 // Refreshes settings whose writability can change at run time, so their shown
                 // values follow the modem.
-                VALNOTECUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateValueOfTemporarilyNonWritableConf());
+                EBSUtil.SInvoke(listPanelSettings, () => listPanelSettings.UpdateValueOfTemporarilyNonWritableConf());
 
             }
         }

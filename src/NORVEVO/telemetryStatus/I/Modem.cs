@@ -474,7 +474,7 @@ namespace NORVEVO.telemetryStatus.I
                                 // This reads the first register, so the definition string must
                                 // yield at least one register. With an empty list, this line and
                                 // the reachability check throw.
-                                int time = allRegisters[0].LastTimeInc;
+                                DateTime time = allRegisters[0].LastTimeInc;
                                 break;
                             }
                         case ModemState.TryingToReachModem:

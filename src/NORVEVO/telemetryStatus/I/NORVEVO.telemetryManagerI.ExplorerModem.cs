@@ -77,7 +77,7 @@ namespace NORVEVO.telemetryStatus.I
         {
             ManualResetEvent mre = new ManualResetEvent(false);
             ModemIoQueueProcessedEventArguments modemIoArgs = new ModemIoQueueProcessedEventArguments();
-            modemInterface.addRegistersToQueue(registersToRead, "exploreReadOtherRegisters", mre, modemIoArgs, forceNoCache: false, onlyFromCache: false, callBackWhenProcessed: null, timeoutMS: timeoutMS, reply: true, handshake: false);
+            modemInterface.addRegistersToQueue(registersToRead, "exploreReadOtherRegisters", mre, modemIoArgs, timeoutMS: timeoutMS);
             
             // Waits up to 100 ms beyond the queue timeout. A result counts only if the queue
             // marked it both finished and successful.

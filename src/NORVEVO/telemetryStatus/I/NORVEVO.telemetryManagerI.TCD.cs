@@ -297,7 +297,7 @@ namespace NORVEVO.telemetryStatus.I
             try
             {
                 int dataStart = completeFileContent.IndexOf(Leader + "\t") + (Leader + "\t").Length;
-                int rowEnd = completeFileContent.IndexOf(Environment.NewLine, dataStart);
+                int rowEnd = completeFileContent.IndexOf(eol, dataStart);
                 int tabEnd = completeFileContent.IndexOf("\t", dataStart);
                 // The value stops at whichever comes first, the row end or the next tab.
                 int dataEnd = rowEnd < tabEnd ? rowEnd : tabEnd;

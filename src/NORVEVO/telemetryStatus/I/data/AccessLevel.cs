@@ -12,6 +12,14 @@ namespace NORVEVO.telemetryStatus.I.data
         Advanced ,
         Expert   ,
         /// <summary>
+        /// Logged and plotted but not shown in the tables; above Expert, below NotAvailable.
+        /// </summary>
+        Unattended,
+        /// <summary>
+        /// Accepted in the level columns; a setting with this level is treated as Advanced.
+        /// </summary>
+        Unspecified,
+        /// <summary>
         /// Set to 9 on purpose, apart from the ordered levels.
         /// </summary>
         NotAvailable = 9

@@ -1,4 +1,3 @@
-using NORVEVO.IxvaNex.ToolBoxes;
 using NORVEVO.telemetryStatus.I.reg;
 using System;
 using System.Linq;

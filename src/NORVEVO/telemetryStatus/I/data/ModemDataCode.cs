@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using NORVEVO.telemetryStatus.I.reg;
-using NORVEVO.telemetryStatus.I.gen;
 using NORVEVO.IxvaNex.Utility; 
 
 namespace NORVEVO.telemetryStatus.I.data

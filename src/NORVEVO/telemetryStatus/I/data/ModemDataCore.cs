@@ -1,6 +1,5 @@
 using NORVEVO.IxvaNex.Utility;
 using NORVEVO.telemetryStatus.I.reg;
-using NORVEVO.telemetryStatus.I.screen;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Text;
 using NORVEVO.telemetryStatus.I.reg;
-using NORVEVO.telemetryStatus.I.gen;
 using NORVEVO.IxvaNex.Utility;
 using System;
 

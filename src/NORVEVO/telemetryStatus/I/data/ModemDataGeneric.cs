@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using NORVEVO.telemetryStatus.I.reg;
-using NORVEVO.telemetryStatus.I.gen;
 using NORVEVO.IxvaNex.Utility;
 
 namespace NORVEVO.telemetryStatus.I.data
@@ -59,7 +58,7 @@ namespace NORVEVO.telemetryStatus.I.data
         }
         public override bool SetSettingValue(Control settingControl)
         {
-            uint? val = VALNOTECUtil.UInt32FromHexOrDec(settingControl.Text);
+            uint? val = EBSUtil.UInt32FromHexOrDec(settingControl.Text);
             if (val == null)
             {
                 return false;
@@ -76,7 +75,7 @@ namespace NORVEVO.telemetryStatus.I.data
         }
         public override bool CheckIfSettingValueUnChanged(Control settingControl)
         {
-            uint? val = VALNOTECUtil.UInt32FromHexOrDec(settingControl.Text);
+            uint? val = EBSUtil.UInt32FromHexOrDec(settingControl.Text);
             if (val == (uint?)null)
             {
                 // Text that cannot be parsed counts as changed.

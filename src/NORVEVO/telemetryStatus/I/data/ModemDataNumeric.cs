@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using NORVEVO.telemetryStatus.I.reg;
-using NORVEVO.telemetryStatus.I.gen;
 using NORVEVO.IxvaNex.Utility;
 
 namespace NORVEVO.telemetryStatus.I.data
@@ -43,7 +42,7 @@ namespace NORVEVO.telemetryStatus.I.data
             }
             else
             {
-                gain = VALNOTECUtil.ToDoubleAnyDesimalSeperator(tokens[descColumn.Gain].Trim());
+                gain = EBSUtil.ToDoubleAnyDesimalSeperator(tokens[descColumn.Gain].Trim());
             }
             if (tokens[descColumn.Offset].Trim() == "")
             {
@@ -51,7 +50,7 @@ namespace NORVEVO.telemetryStatus.I.data
             }
             else
             {
-                offset = VALNOTECUtil.ToDoubleAnyDesimalSeperator(tokens[descColumn.Offset].Trim());
+                offset = EBSUtil.ToDoubleAnyDesimalSeperator(tokens[descColumn.Offset].Trim());
             }
             if (tokens[descColumn.DesNumb].Trim() == "")
             {
