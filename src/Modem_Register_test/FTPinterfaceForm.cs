@@ -1,7 +1,6 @@
 using Modem_Register_test.Properties;
 using NORVEVO.IxvaNex.FTP;
 using NORVEVO.telemetryStatus.I;
-using Sys;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -8,10 +8,7 @@ using System.Timers;
 using System.Windows.Forms;
 using ZedGraph;
 using NORVEVO.IxvaNex.Utility;
-using NORVEVO.MyTimers;
-using NORVEVO.PathHandling.AbsolutePathHandling;
 using NORVEVO.telemetryStatus.I;
-using NORVEVO.telemetryStatus.I.TelemetryModem;
 using NORVEVO.telemetryStatus.I.data;
 using NORVEVO.telemetryStatus.I.reg;
 

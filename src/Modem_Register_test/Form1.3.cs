@@ -2,20 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
     using System.Windows.Forms;
-using NORVEVO.FTauComm;
 using NORVEVO.telemetryStatus.I;
 using System.IO;
 using System.IO.Ports;
 using System.Diagnostics;
-using NORVEVO.telemetryStatus.I.UI;
 using NORVEVO.telemetryStatus.I.data;
-using NORVEVO.USBCommunication;
-using NORVEVO.USBCommunication.SerialCommunication;
-using static NORVEVO.telemetryStatus.I.generic;
-using NORVEVO.IxvaNex.Alarm;
 using NORVEVO.IxvaNex.Utility;
 using NORVEVO.IxvaNex.File;
-using NORVEVO.IxvaNex.Serial;
 using System.Timers;
 using ZedGraph;
 using System.Collections.Concurrent;
@@ -173,7 +166,7 @@ namespace Modem_Register_test
             {
                 // The no-link state is drawn only at the top end. At the other end, a lost link
                 // leaves these controls as they were.
-                if ((int)modemDefinition.WirelineEnd == (int)NORVEVO.telemetryStatus.I.generic.wirelineEnd.top)
+                if ((int)modemDefinition.WirelineEnd == (int)Modem.WirelineEnd.Topside)
                 {
                     EBSUtil.BInvoke(labelRemoteLinkStatus, () => labelRemoteLinkStatus.Text = "NO remote link available");
                     EBSUtil.BInvoke(labelRemoteLinkStatus, () => labelRemoteLinkStatus.ForeColor = Color.Red);
@@ -202,7 +195,7 @@ namespace Modem_Register_test
                     // NaN is passed to the gauge when the value disappears between the null check
                     // and the UI call.
                     EBSUtil.BInvoke(iPhoneWithLimitsTSQuality, () => iPhoneWithLimitsTSQuality.Value = modem?.QualityTS?.ToDouble() ?? Double.NaN);
-                    EBSUtil.BInvoke(labelTopsideQualityVal, hq);
+                    EBSUtil.BInvoke(labelTopsideQualityVal, UpdateTopsideQualityLabel);
                  
                 }
                 else
@@ -220,7 +213,7 @@ namespace Modem_Register_test
                 if (modem?.ModemLink == true)
                 {
                     EBSUtil.BInvoke(iPhoneWithLimitsDHQuality, () => iPhoneWithLimitsDHQuality.Value = modem?.QualityDH?.ToDouble() ?? Double.NaN);
-                    EBSUtil.BInvoke(labelDownholeQualityValue, hu);
+                    EBSUtil.BInvoke(labelDownholeQualityValue, UpdateDownholeQualityLabel);
                 }
                 else
                 {
@@ -234,7 +227,7 @@ namespace Modem_Register_test
             {
                 if (modem?.ModemLink == true)
                 {
-                    EBSUtil.BInvoke(labelTopsideGainValue, hx);
+                    EBSUtil.BInvoke(labelTopsideGainValue, UpdateTopsideGainLabel);
 
                 }
                 else
@@ -249,7 +242,7 @@ namespace Modem_Register_test
             {
                 if (modem?.ModemLink == true)
                 {
-                    EBSUtil.BInvoke(labelDownholeGainValue, hz);
+                    EBSUtil.BInvoke(labelDownholeGainValue, UpdateDownholeGainLabel);
        
                 }
                 else
@@ -386,13 +379,14 @@ namespace Modem_Register_test
         {
             // The drop-down opens with a grey hint text in the box. The first key press replaces
             // the hint with that character and turns masking back on. The caret goes to 1 so the
-            // next keys are appended after it.
+            // next keys are appended after it; the key is handled so it is not typed a second time.
             if(toolStripTextPassword.Text == resStrings.passCodeInfoText)
             {
                 SetPassCodeCharPasscodeTextbox(true);
                 toolStripTextPassword.ForeColor = SystemColors.WindowText;
                 toolStripTextPassword.Text = e.KeyChar.ToString();
                 toolStripTextPassword.SelectionStart = 1;
+                e.Handled = true;
             }
 
             // Only Enter (char 13) evaluates the passcode. Every other key is left to normal text

@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using NORVEVO.telemetryStatus.I;
 using NORVEVO.IxvaNex.Utility;
+using Settings = NORVEVO.telemetryStatus.Properties.Settings;
 
 namespace Modem_Register_test
 {

@@ -1,16 +1,7 @@
-using LibCalibrator;
-using LibCalibrator.Calibrator;
-using LibCalibrator.CompensationTable;
 using NORVEVO;
-using NORVEVO.cal;
 using NORVEVO.IxvaNex.File;
-using NORVEVO.IxvaNex.Gui;
 using NORVEVO.IxvaNex.Utility;
 using NORVEVO.telemetryStatus;
-using NORVEVO.telemetryStatus.Binding;
-using NORVEVO.telemetryStatus.GualComp;
-using NORVEVO.telemetryStatus.Tools;
-using NORVEVO.telemetryStatus.Window;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -141,7 +132,7 @@ namespace Modem_Register_test
             {
                 // Only a checked state enables averaging; unchecked and indeterminate both turn it
                 // off.
-                I.GlobalVariables.PlottUseAverage = (sender as CheckBox).CheckState == CheckState.Checked;
+                NORVEVO.telemetryStatus.I.GlobalVariables.PlottUseAverage = (sender as CheckBox).CheckState == CheckState.Checked;
                 // Assigning the time span to itself is what makes the plot redraw with the new
                 // averaging setting.
                 plotPanel.PlotTimeSpan = plotPanel.PlotTimeSpan;

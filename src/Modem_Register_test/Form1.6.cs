@@ -1,12 +1,7 @@
-using GraphSetup;
 using NORVEVO.IxvaNex;
 using NORVEVO.telemetryStatus.I;
-using NORVEVO.telemetryStatus.I.clock;
 using NORVEVO.telemetryStatus.I.data;
-using NORVEVO.telemetryStatus.I.data.graph;
-using NORVEVO.telemetryStatus.I.link;
 using NORVEVO.telemetryStatus.I.reg;
-using Sys;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using System.Windows.Forms;

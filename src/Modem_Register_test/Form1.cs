@@ -5,15 +5,15 @@ using System.Drawing;
 using System.IO.Ports;
 using System.Linq;
 using System.Windows.Forms;
-using NORVEVO.IxvaNex.Animation;
 using NORVEVO.IxvaNex.File;
 using NORVEVO.IxvaNex.IO;
 using NORVEVO.IxvaNex.Utility;
 using NORVEVO.telemetryStatus.I;
-using NORVEVO.telemetryStatus.I.AutoDetect;
 using NORVEVO.telemetryStatus.I.data;
 using NORVEVO.telemetryStatus.I.reg;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
+using Settings = NORVEVO.telemetryStatus.Properties.Settings;
 
 
 namespace Modem_Register_test

@@ -57,6 +57,7 @@ class SimulatedModem:
             self.self_test = (leaders["Result core (# =gain, + = Hz)"][0].strip(),
                               range(number("Min Gain number(#)"), number("Max Gain number(#)") + 1),
                               range(number("Min Frequenzy number(+)"), number("Max Frequenzy number(+)") + 1))
+            self.run_self_test(0)  # a modem tests itself on startup
 
     def read(self, reg):
         if reg["polled"] and reg["spread"]:
