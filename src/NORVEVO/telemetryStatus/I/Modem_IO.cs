@@ -463,6 +463,9 @@ namespace NORVEVO.telemetryStatus.I
                         //now delete registers that cant proceed
                         for (int i = modemIoQueue.Count - 1; i >= 0; i--)
                         {
+                            // An item leaves the queue before its waiter is woken, so the waiter
+                            // can queue the same ID again at once.
+                            QueueItem item = modemIoQueue[i];
 
                             //if all registers processed...
                             if ((from p in modemIoQueue[i].list where p.hasBeenProcessed == false select p).Count() == 0)
@@ -473,19 +476,19 @@ namespace NORVEVO.telemetryStatus.I
                                 // the partial branch below.
                                 if ((from p in modemIoQueue[i].list where p.Failed == true select p).Count() >= (modemIoQueue[i].list.Count / 2 + 1))//more than halv failed
                                 {
-                                    itemFinnishedOrFailedNotefication(modemIoQueue[i], false, false);
                                     modemIoQueue.RemoveAt(i);
+                                    itemFinnishedOrFailedNotefication(item, false, false);
                                 }
                                 else if ((from p in modemIoQueue[i].list where p.Failed == true select p).Count() >= 1)//atleas one failed
                                 {
-                                    itemFinnishedOrFailedNotefication(modemIoQueue[i], false, true);
                                     modemIoQueue.RemoveAt(i);
+                                    itemFinnishedOrFailedNotefication(item, false, true);
                                 }
                                 else //sucess all register completed last time
                                 {
 
-                                    itemFinnishedOrFailedNotefication(modemIoQueue[i], true, true);
                                     modemIoQueue.RemoveAt(i);
+                                    itemFinnishedOrFailedNotefication(item, true, true);
 
                                 }
                                 continue;//contiune to next i
@@ -494,8 +497,8 @@ namespace NORVEVO.telemetryStatus.I
                             if (DateTime.Now > modemIoQueue[i].timeout)
                             {
 
-                                itemFinnishedOrFailedNotefication(modemIoQueue[i], false, false);
                                 modemIoQueue.RemoveAt(i);
+                                itemFinnishedOrFailedNotefication(item, false, false);
                             }
                         }
                     }
