@@ -346,8 +346,7 @@ namespace Modem_Register_test.Tests
                 Assert.Contains(lines, l => l.StartsWith("-->  IN ") && l.Contains("02 23 00 00 00 00 03"));
                 Assert.DoesNotContain(lines, l => l.EndsWith("Read from: GAIN TS"));
                 app.Get<CheckBox>("checkBoxFilterIncludePeriodic").Checked = true;
-                Ui.Pump(1200);
-                Assert.Contains(list.Items.Cast<string>(), l => l.EndsWith("Read from: GAIN TS"));
+                Ui.WaitUntil(() => list.Items.Cast<string>().Any(l => l.EndsWith("Read from: GAIN TS")), 5000);
                 app.Get<CheckBox>("checkBoxTraficEnabled").Checked = false;
                 app.Get<Button>("buttonClearTrafficList").PerformClick();
                 Assert.Empty(list.Items);

@@ -20,10 +20,15 @@ namespace Modem_Register_test.Tests
         readonly Process process;
         public string Port { get; }
 
-        public SimulatedModem()
+        public SimulatedModem() : this("SIM-TS-1.values") { }
+
+        /// <summary>
+        /// A simulated modem starting from other register values.
+        /// </summary>
+        internal SimulatedModem(string values)
         {
             string modemDir = Path.Combine(Root, "stubs", "modem");
-            string args = string.Join(" ", "sim_modem.py", "SIM-TS-1.tcd", "SIM-TS-1.values",
+            string args = string.Join(" ", "sim_modem.py", "SIM-TS-1.tcd", "\"" + values + "\"",
                 "/dev/ttyUSB-TEST" + Process.GetCurrentProcess().Id + "-" + Interlocked.Increment(ref instances));
             process = Process.Start(new ProcessStartInfo("python3", args)
             {

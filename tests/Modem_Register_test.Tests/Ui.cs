@@ -68,16 +68,19 @@ namespace Modem_Register_test.Tests
 
         /// <summary>
         /// Answers the next modal dialogs in turn, from inside their modal loops; each step
-        /// returns false while the dialog is not ready for it.
+        /// returns false while the dialog is not ready for it. A dialog left unanswered for 20 s
+        /// is closed, so a test fails instead of hanging.
         /// </summary>
         public static void Answer(params Func<Form, bool>[] steps)
         {
             int next = 0;
             Form last = null;
+            var giveUp = DateTime.Now.AddSeconds(20);
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && f != last);
+                if (DateTime.Now > giveUp) { timer.Stop(); dialog?.Close(); return; }
                 if (dialog == null || !steps[next](dialog)) return;
                 last = dialog;
                 if (++next == steps.Length) timer.Stop();
@@ -93,14 +96,14 @@ namespace Modem_Register_test.Tests
         };
 
         /// <summary>
-        /// Types a path in a file dialog and opens it.
+        /// Types a path in a file dialog and opens or saves it.
         /// </summary>
         public static Func<Form, bool> Open(string path) => dialog =>
         {
             ComboBox name = All(dialog).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
             if (name == null) return false;
             name.Text = path;
-            return Click("Open")(dialog);
+            return Click("Open")(dialog) || Click("Save")(dialog);
         };
 
         static System.Collections.Generic.IEnumerable<Control> All(Control c) =>
