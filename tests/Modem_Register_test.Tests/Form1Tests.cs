@@ -27,7 +27,7 @@ namespace Modem_Register_test.Tests
         void Refresh()
         {
             app.Modem.ForceRegisterRefresh();
-            Ui.Pump(1500);
+            app.WaitForRefresh();
         }
 
         static Control Row(ListPanelHeaders panel, string name) =>
@@ -369,7 +369,7 @@ namespace Modem_Register_test.Tests
 
                 Reg("LICENSE").Value = 7;
                 app.Get<Button>("buttonForceRefresh").PerformClick();
-                Ui.Pump(1500);
+                app.WaitForRefresh();
                 Assert.Equal(2u, Reg("LICENSE").Value);
             });
         }

@@ -88,10 +88,14 @@ namespace Modem_Register_test.Tests
             timer.Start();
         }
 
+        /// <summary>
+        /// Clicks a dialog's button once the timer's tick is over, so a dialog that the click
+        /// opens can be answered by the same timer.
+        /// </summary>
         public static Func<Form, bool> Click(string text) => dialog =>
         {
             Button button = All(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == text);
-            button?.PerformClick();
+            if (button != null) dialog.BeginInvoke((Action)button.PerformClick);
             return button != null;
         };
 
@@ -158,6 +162,15 @@ namespace Modem_Register_test.Tests
             Get<ComboBox>("comboBoxComPort").SelectedItem = Simulator.Port;
             Click("buttonConnectToModem_Click");
             Ui.WaitUntil(() => Get<TabControl>("tabMain").SelectedTab == Get<TabPage>("tabPageNormal"));
+        }
+
+        /// <summary>
+        /// Waits until a forced refresh has read every register and the tables have shown it.
+        /// </summary>
+        public void WaitForRefresh()
+        {
+            Ui.WaitUntil(() => !Ui.Get<bool>(Modem, "forceRefresh"));
+            Ui.Pump(300);
         }
 
         public void SetLevel(NORVEVO.telemetryStatus.I.data.AccessLevel level) => Call("updUserAccess", level);
