@@ -362,7 +362,9 @@ namespace Modem_Register_test
 
         private void toolStripTextPassword_Click(object sender, EventArgs e)
         {
-
+            // Mono's tool strip turns Enter in the passcode box into a click on the box, without
+            // a key press; a click that did not come from the mouse is taken as that Enter.
+            if (!(e is MouseEventArgs)) toolStripTextPassword_KeyPress(sender, new KeyPressEventArgs((char)13));
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace Modem_Register_test {
     public class modZedGraph : ZedGraphControl {
         List<KeyValuePair<ModemDataCore, LineItem>> graphs = new List<KeyValuePair<ModemDataCore, LineItem>>();
 
+        public modZedGraph() {
+            // The graph never scrolls; its hidden scroll bars would still blank a corner under Mono.
+            Controls.Clear();
+        }
+
         public bool FixedTimeAxis { get; set; }
 
         public int DefaultFontSize { get; set; } = 12;

@@ -157,7 +157,8 @@ namespace Modem_Register_test.Tests
                     app.Call("toolStripTextPassword_KeyPress", box, new KeyPressEventArgs(code[0]));
                     Assert.Equal(code.Substring(0, 1), box.Text);
                     box.Text = code;
-                    app.Call("toolStripTextPassword_KeyPress", box, new KeyPressEventArgs('\r'));
+                    app.Call("toolStripTextPassword_Click", box, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    app.Call("toolStripTextPassword_Click", box, EventArgs.Empty);
                 }
                 app.SetLevel(AccessLevel.Basic);
                 Enter("4567");
