@@ -54,9 +54,8 @@ namespace Modem_Register_test
 				sb.AppendLine(e.Message);
 				sb.AppendLine(e.Source);
 				sb.AppendLine(e.StackTrace);
-				// If TargetSite is null this throws, and the catch replaces the rest of the entry
-				// with a failure line. The lines already appended are kept.
-				sb.AppendLine(e.TargetSite.ToString());
+				// TargetSite is null for an exception that was never thrown.
+				sb.AppendLine(e.TargetSite?.ToString());
 				sb.AppendLine("Additional information: " + info);
 			}
 			catch
@@ -75,7 +74,7 @@ namespace Modem_Register_test
 				sb.AppendLine(e.Message);
 				sb.AppendLine(e.Source);
 				sb.AppendLine(e.StackTrace);
-				sb.AppendLine(e.TargetSite.ToString());
+				sb.AppendLine(e.TargetSite?.ToString());
 			}
 			catch
 			{

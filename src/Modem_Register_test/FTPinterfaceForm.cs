@@ -63,14 +63,22 @@ namespace Modem_Register_test
 			// Both listings run on the UI thread during Load, so the form stays blocked until the
 			// FTP calls return.
 			this.fileList = this.ftpInterface.GetDirectoryListing(FtpConfig.dirDownload, true);
-			this.fileList = Enumerable.ToArray<string>(Enumerable.Concat<string>(this.fileList, this.ftpInterface.GetDirectoryListing(FtpConfig.dirDownload2x, true)));
-			// This null check comes after Concat, which already throws on a null listing, so it
-			// only catches a null result from the concatenation itself.
+			string[] fileList2 = this.ftpInterface.GetDirectoryListing(FtpConfig.dirDownload2x, true);
+			// A folder that could not be listed adds nothing, so fileList is null only when both
+			// listings failed.
+			if (this.fileList == null || fileList2 == null)
+			{
+				this.fileList = this.fileList ?? fileList2;
+			}
+			else
+			{
+				this.fileList = Enumerable.ToArray<string>(Enumerable.Concat<string>(this.fileList, fileList2));
+			}
 			if (this.fileList == null)
 			{
 				this.tablessControl1.SelectedTab = this.tabPageNotFound;
 			}
-			else if (Enumerable.Count<string>(this.fileList, (string p) => p.Substring(p.Length - 4) == ".tcd") == 0)
+			else if (Enumerable.Count<string>(this.fileList, (string p) => p.EndsWith(".tcd")) == 0)
 			{
 				this.tablessControl1.SelectedTab = this.tabPageNotFound;
 			}
@@ -79,7 +87,7 @@ namespace Modem_Register_test
 				this.listBoxFoundFiles.Items.Clear();
 				foreach (string str in this.fileList)
 				{
-					if (str.Substring(str.Length - 4) == ".tcd")
+					if (str.EndsWith(".tcd"))
 					{
 						this.listBoxFoundFiles.Items.Add(str);
 					}
@@ -118,12 +126,12 @@ namespace Modem_Register_test
 			int num = 0;
 			foreach (object obj in this.listBoxFoundFiles.SelectedItems)
 			{
-				// Each file is tried in the first folder. A reply under 10 characters is taken as
-				// missing, and the second folder is tried next.
+				// Each file is tried in the first folder. A failed download or a reply under 10
+				// characters is taken as missing, and the second folder is tried next.
 				text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/" + ((obj != null) ? obj.ToString() : null));
-				if (text.Length < 10)
+				if ((text?.Length ?? 0) < 10)
 				{
-					text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload2x + "/" + ((obj != null) ? obj.ToString() : null));
+					text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload2x + "/" + ((obj != null) ? obj.ToString() : null)) ?? "";
 				}
 				if (new TCD_File(text, this.compatibleFWGeneratorVersions).FileLooksOk)
 				{

@@ -62,9 +62,9 @@ namespace Modem_Register_test
                         listBoxShowTraffic.Items.Add("-->  IN NO DATA AVAILABLE");
                     }
 
-                    // Restores the same offset from the bottom, so a user reading older lines is
-                    // not pulled down, while a view already at the bottom keeps following.
-                    listBoxShowTraffic.TopIndex = lastIndex - howFarUp;
+                    // Restores the same offset from the new bottom, so a user reading older lines
+                    // is not pulled down, while a view already at the bottom keeps following.
+                    listBoxShowTraffic.TopIndex = Math.Max(listBoxShowTraffic.Items.Count - bot + 1, 0) - howFarUp;
                     listBoxShowTraffic.EndUpdate();
 
                 });

@@ -151,13 +151,9 @@ namespace Modem_Register_test
                             }
 
                         }
-                        // counter is incremented inside the argument list, so the label takes the
-                        // old value and colors[counter - 1] / pSymbolType[counter - 1] take the
-                        // new one. For the first list the label is "Gain1" and index 1 (Blue) is
-                        // used, so index 0 of both arrays is never picked. A sixth list asks for
-                        // index 6 and throws IndexOutOfRangeException, which the outer catch
-                        // swallows, so no further curves are added.
-                        zedGraphSelftest.GraphPane.AddCurve("Gain" + counter++, times.ToArray(), plotterValues.ToArray(), colors[counter - 1], pSymbolType[counter - 1]);
+                        // counter is incremented only after the last argument, so the first list is
+                        // "Gain1" drawn with index 0 of both arrays, and the sixth with index 5.
+                        zedGraphSelftest.GraphPane.AddCurve("Gain" + counter, times.ToArray(), plotterValues.ToArray(), colors[counter - 1], pSymbolType[counter++ - 1]);
                     }
 
                 }
@@ -445,6 +441,7 @@ namespace Modem_Register_test
             // files may have been fetched.
             var frm = new FTPinterfaceForm(this.compatibleFWGeneratorVersions);
             frm.ShowDialog();
+            frm.Dispose();
             PopulateUnitList();
         }
 
@@ -974,8 +971,9 @@ namespace Modem_Register_test
             var addressReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteAddress.Text.ToString());
 
             // addressReg.Value throws when the address box does not parse; the buttons are
-            // disabled in that case. The cast to byte is lossless for 0..127.
-            var retVal = modem.remoteRegisterAccess((byte)addressReg.Value, writeReg);
+            // disabled in that case. The cast to byte is lossless for 0..127. A write value that
+            // does not parse is not sent, as a null one would ask for a read, and shows "?".
+            var retVal = writeReg == null ? null : modem.remoteRegisterAccess((byte)addressReg.Value, writeReg);
             if (retVal == null)
             {
                 textBoxRemoteReadValue.Text = "?";

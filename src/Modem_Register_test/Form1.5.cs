@@ -39,15 +39,14 @@ namespace Modem_Register_test
                 }
                 if (File.Exists(SaveToPath) == true)
                 {
-                    // The folder is remembered only on this branch, when the chosen file already
-                    // exists, and it is stored before the user answers the replace question.
-                    Settings.Default.ImportFolderTPF = Path.GetDirectoryName(SaveToPath);
                     if (MessageBox.Show("Duplicate file found. Should it be replaced?", "Storing backup file", MessageBoxButtons.YesNo) != DialogResult.Yes)
                     {
                         MessageBox.Show("Save backup to local drive canceled by user. No files saved.");
                         return false;
                     }
                 }
+                // The folder is remembered for the next backup once the user has settled on it.
+                Settings.Default.ImportFolderTPF = Path.GetDirectoryName(SaveToPath);
                 // Passing false to the writer overwrites an existing file instead of appending to
                 // it.
                 using (StreamWriter streamWriter = new StreamWriter(SaveToPath, false))

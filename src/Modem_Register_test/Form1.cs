@@ -288,9 +288,9 @@ namespace Modem_Register_test
                             comboBoxCustomRegisterToChange.Items.Clear();
                             foreach (RegisterRW rw in modem.AllRegister.FindAll(p => p is RegisterRW))
                                 comboBoxCustomRegisterToChange.Items.Add(rw.Name.ToString());
-                            // Throws if the definition has no RegisterRW entries. The surrounding
-                            // catch then silently skips the remaining table setup.
-                            comboBoxCustomRegisterToChange.SelectedIndex = 0;
+                            // A definition with no RegisterRW entries leaves the list empty.
+                            if (comboBoxCustomRegisterToChange.Items.Count > 0)
+                                comboBoxCustomRegisterToChange.SelectedIndex = 0;
                         });
                     }
                     else //non-expert
@@ -390,6 +390,7 @@ namespace Modem_Register_test
                 var allDescriptions = new List<ModemDescriptionInfo>(TCD_File_Provider.GetAllInterfaces(compatibleFWGeneratorVersions));
                 modemAutodetectForm modemAuto = new modemAutodetectForm(comboBoxComPort.Text, compatibleFWGeneratorVersions);
                 modemAuto.ShowDialog();
+                modemAuto.Dispose();
                 if (modemAuto.ContactModem)
                 {
                     ModemDefinitionFileName = modemAuto.ModemDescriptionToUse.DescriptionName.ToString();
@@ -492,14 +493,15 @@ namespace Modem_Register_test
             }
             try
             {
-                // Start runs only after construction succeeds. If it throws, the modem field still
-                // refers to the half-started instance. Only the UART is closed here.
+                // Start runs only after construction succeeds. If it throws, the half-started
+                // modem is dropped and the UART is closed.
                 modem.Start();
 
 
             }
             catch (Exception ex)
             {
+                modem = null;
                 MessageBox.Show(resStrings.errorConnection + Environment.NewLine + Environment.NewLine + ex.Message);
                 UART.Close(1);
                 return false;

@@ -188,10 +188,9 @@ namespace Modem_Register_test
                             }
                     });
                     }
-                // This check runs inside the loop, so the event can fire while later rows are
-                // still being counted.
-                if (needsUpdate != localNeedsUpdate) { needsUpdate = localNeedsUpdate; SendUpdeateNeededEvent(); }
                 }
+            // Checked once every row is counted, so the event fires only on a real change.
+            if (needsUpdate != localNeedsUpdate) { needsUpdate = localNeedsUpdate; SendUpdeateNeededEvent(); }
             }
         protected void SendUpdeateNeededEvent()
             {

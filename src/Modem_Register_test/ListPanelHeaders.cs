@@ -56,15 +56,18 @@ namespace Modem_Register_test
             this.SetControlArrayEnable(headers);
             }
         /// <summary>
-        /// Rebuilds the whole panel on the UI thread. Calling it again discards all earlier
-        /// controls and row styles.
+        /// Rebuilds the whole panel on the UI thread. Calling it again disposes all earlier
+        /// controls and the tool tip, and discards the row styles.
         /// </summary>
         void PrepareAndPopulatePanel()
             {
             EBSUtil.SInvoke(this,()=>
             {
+            toolTip?.Dispose();
             toolTip = new System.Windows.Forms.ToolTip();
+            Control[] oldControls = Controls.Cast<Control>().ToArray();
             Controls.Clear();
+            foreach (Control oldControl in oldControls) oldControl.Dispose();
             RowCount = 0;
             RowStyles.Clear();
             this.SuspendLayout();

@@ -67,9 +67,14 @@ namespace Modem_Register_test
 
 		/// <summary>
 		/// The finalizer runs on the finalizer thread, so the panel calls inside ClearTable go
-		/// through SInvoke.
+		/// through SInvoke. It clears only a live panel that still shows this handler's rows, not
+		/// a newer table built on the same panel.
 		/// </summary>
-		~controlTableHandler() => ClearTable();
+		~controlTableHandler()
+		{
+			if (!panel.IsDisposed && tableLables.Length > 0 && tableLables[0]?.Parent == panel)
+				ClearTable();
+		}
 		#endregion
 
 		#region Updates
@@ -148,19 +153,19 @@ namespace Modem_Register_test
 					tableSettingControls[i].Font = new Font(tableSettingControls[i].Font, FontStyle.Bold);
 					tableLables[i].Font = new Font(tableLables[i].Font, FontStyle.Bold);
 				}
+			}
 
-				// needUpdate is never reset inside the loop, so once any row differs the flag
-				// stays true for every later row. In the end the flag means "at least one row
-				// differs".
-				if (settingValuesChanged != needUpdate)
-				{
-					settingValuesChanged = needUpdate;
-				}
+			// The flag means "at least one row differs"; it is compared once all rows are
+			// counted, and subscribers hear of each change.
+			if (settingValuesChanged != needUpdate)
+			{
+				settingValuesChanged = needUpdate;
+				SettingsChangedStateUpdated();
 			}
 		}
 
 		private void SettingsChangedStateUpdated()
-			=> SettingRequireUpdateStateChange_Handler(this, null);
+			=> SettingRequireUpdateStateChange_Handler?.Invoke(this, null);
 
 		/// <summary>
 		/// Keeps the CheckBox text in step with its state, using the true, false and unknown

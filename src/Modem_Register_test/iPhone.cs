@@ -98,7 +98,8 @@ namespace Modem_Register_test
         protected virtual void ClearAndCreateBars()
         {
             // Controls.Clear also removes any child controls a subclass added, so subclasses
-            // recreate theirs after this call.
+            // recreate theirs after this call. The old bars are disposed.
+            foreach (Panel bar in barPanels) bar.Dispose();
             barPanels.Clear();
             this.Controls.Clear();
 

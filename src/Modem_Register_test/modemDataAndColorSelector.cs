@@ -79,9 +79,9 @@ namespace Modem_Register_test {
 
         public ModemDataCore SelectedModemData {
             get {
-                // Returns null for the inactive entry; otherwise maps the combo box index back to
-                // the list by subtracting 1.
-                if ( comboBoxModemData.SelectedIndex == 0 ) {
+                // Returns null for the inactive entry or no selection (before ModemDataList is
+                // set); otherwise maps the combo box index back to the list by subtracting 1.
+                if ( comboBoxModemData.SelectedIndex <= 0 ) {
                     return null;
                 } else {
                     return modemDataList[comboBoxModemData.SelectedIndex - 1];

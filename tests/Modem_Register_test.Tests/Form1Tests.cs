@@ -230,6 +230,30 @@ namespace Modem_Register_test.Tests
         }
 
         [Fact]
+        public void SettingTableHandlerTellsOfChangesAndSparesANewerTable()
+        {
+            Ui.Run(() =>
+            {
+                var panel = new TableLayoutPanel();
+                ModemDataCore[] datas = app.Modem.GetSettingDataObjects(AccessLevel.Expert, false).ToArray();
+                var older = new controlTableHandler(panel, datas, true);
+                var newer = new controlTableHandler(panel, datas, true);
+                int raised = 0;
+                newer.SettingRequireUpdateStateChange_Handler += (s, e) => raised++;
+                Control setting = panel.GetControlFromPosition(2, 0);
+                setting.Text = "changed";
+                newer.SettingControlValue_Change(setting, EventArgs.Empty);
+                Assert.True(newer.SettingsRequireUpdate);
+                Assert.Equal(1, raised);
+
+                // The older handler's finalizer, as the collector runs it once the handler is dropped.
+                Ui.Call(older, "Finalize");
+                GC.SuppressFinalize(older);
+                Assert.Equal(datas.Length * 3, panel.Controls.Count);
+            });
+        }
+
+        [Fact]
         public void UpdateButtonCaptionSwitchesToForceWriteForExpertsOnly()
         {
             Ui.Run(() =>
@@ -310,7 +334,9 @@ namespace Modem_Register_test.Tests
                 app.Show("tabPageSelftest");
                 Ui.Answer(Ui.Click("Yes"));
                 app.Get<Button>("buttonPerformSelfTest2").PerformClick();
-                Assert.Equal(3, app.Get<ZedGraph.ZedGraphControl>("zedGraphSelftest").GraphPane.CurveList.Count);
+                var curves = app.Get<ZedGraph.ZedGraphControl>("zedGraphSelftest").GraphPane.CurveList;
+                Assert.Equal(3, curves.Count);
+                Assert.Equal(new[] { Color.Red, Color.Blue, Color.Black }, curves.Select(c => c.Color));
                 Assert.True(Reg("ST G2F1").Value > Reg("ST G0F1").Value);
                 Assert.Contains(app.Get<System.Collections.Generic.List<string>>("loggingFilesUsedDuringConnection"), f => f.EndsWith("self-test (relay 1).stv"));
                 Assert.Contains("ST G1F4", app.Get<ListPanelHeaders>("listPanelSelfTet").Controls.Cast<Control>().Select(c => c.Text));

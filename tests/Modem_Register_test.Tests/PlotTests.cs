@@ -24,6 +24,7 @@ namespace Modem_Register_test.Tests
             Ui.Run(() =>
             {
                 app.Show("tabPage5");
+                Assert.Null(new modemDataAndColorSelector().SelectedModemData);
                 Panel.SerialisedControl = "";
                 ModemDataCore gain = app.Modem.AllData.Single(d => d.Name == "Topside gain");
                 ModemDataCore quality = app.Modem.AllData.Single(d => d.Name == "Downhole quality");
