@@ -68,5 +68,45 @@ namespace Modem_Register_test.Tests
             Ui.Run(() => Assert.Contains("SIM-DH-1", app.Get<ComboBox>("comboBoxSelectUnit").Items.Cast<string>()));
             File.Delete(TCD_File_Provider.GetDefinitionPathFromName("SIM-DH-1"));
         }
+
+        [Fact]
+        public void ImportListsOneFolderWhenTheOtherIsMissingAndSkipsShortNames()
+        {
+            string second = Path.Combine(Root, "Download", "tcd2");
+            Directory.Move(second, second + ".off");
+            File.WriteAllText(Path.Combine(Root, "Download", "tcd", "ab"), "");
+            string[] listed = null;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Ui.Answer(dialog =>
+                    {
+                        listed = Ui.Get<ListBox>(dialog, "listBoxFoundFiles").Items.Cast<string>().ToArray();
+                        return Ui.Click("Cancel")(dialog);
+                    });
+                    app.Click("toolStripMenuItemFTPFile_Click");
+                });
+            }
+            finally
+            {
+                Directory.Move(second + ".off", second);
+                File.Delete(Path.Combine(Root, "Download", "tcd", "ab"));
+            }
+            Assert.Equal(new[] { "SIM-TS-1.tcd" }, listed);
+        }
+
+        [Fact]
+        public void FailedDownloadsAreReportedAsFailures()
+        {
+            var ftp = new NORVEVO.IxvaNex.FTP.Ftp(FtpConfig.host, FtpConfig.user, FtpConfig.pass);
+            string local = Path.Combine(Path.GetTempPath(), "ftp-download-" + System.Guid.NewGuid());
+            Assert.Null(ftp.DownloadFileAsByteArray(FtpConfig.dirDownload + "/MISSING.tcd"));
+            Assert.Null(ftp.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/MISSING.tcd"));
+            Assert.False(ftp.DownloadFile(FtpConfig.dirDownload + "/MISSING.tcd", local));
+            Assert.True(ftp.DownloadFile(FtpConfig.dirDownload + "/SIM-TS-1.tcd", local));
+            Assert.Equal(File.ReadAllText(SimulatedModem.StubDefinition), File.ReadAllText(local));
+            File.Delete(local);
+        }
     }
 }

@@ -42,8 +42,8 @@ namespace NORVEVO.IxvaNex.FTP
         }
 
         /// <summary>
-        /// Returns the entries of dir, or null on any failure, including an empty listing, where
-        /// rawDirList stays null and Split throws.
+        /// Returns the entries of dir, none for an empty folder, or null on any failure, a listing
+        /// that breaks off midway included.
         /// </summary>
         public string[] GetDirectoryListing(string dir, bool filnameOnly = false)
         {
@@ -57,21 +57,22 @@ namespace NORVEVO.IxvaNex.FTP
 
                 ftpStream = ftpResponse.GetResponseStream();
                 StreamReader ftpReader = new StreamReader(ftpStream);
-                string rawDirList = null;
+                string rawDirList = "";
 
                 try
                 {
                     while (ftpReader.Peek() != -1)
                     {
                         // Lines are joined with "|" and split again below, so a name containing
-                        // "|" comes back as two entries, and the trailing "|" leaves an empty last
-                        // element.
+                        // "|" comes back as two entries; empty entries are dropped there.
                         rawDirList += (ftpReader.ReadLine() + "|");
                     }
                 }
                 catch (Exception ex)
                 {
                     Console.WriteLine(ex.ToString());
+                    // A partial listing is no listing: Split below throws and null is returned.
+                    rawDirList = null;
                 }
 
                 ftpReader.Close();
@@ -79,13 +80,13 @@ namespace NORVEVO.IxvaNex.FTP
                 ftpResponse.Close();
                 ftpRequest = null;
 
-                string[] arToReturn = rawDirList.Split("|".ToCharArray());
+                string[] arToReturn = rawDirList.Split("|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 
                 List<string> filenames = new List<string>();
                 if (filnameOnly)
                 {
                     // Keeps only the text after the last '\' or '/', e.g. "logs/a.csv" gives
-                    // "a.csv"; empty entries are dropped here only.
+                    // "a.csv".
                     foreach (string str in arToReturn)
                     {
                         if (str != "")
@@ -108,11 +109,12 @@ namespace NORVEVO.IxvaNex.FTP
         }
 
         /// <summary>
-        /// Errors are swallowed. FileMode.Create truncates an existing local file, so a transfer
-        /// that fails midway leaves a partial file.
+        /// Returns true only when the whole file was fetched. FileMode.Create truncates an existing
+        /// local file, so a transfer that fails midway leaves a partial file and returns false.
         /// </summary>
-        public void DownloadFile(string remoteFile, string localFile)
+        public bool DownloadFile(string remoteFile, string localFile)
         {
+            bool complete = false;
             try
             {
                 InitCommand(remoteFile);
@@ -134,6 +136,7 @@ namespace NORVEVO.IxvaNex.FTP
                         localFileStream.Write(byteBuffer, 0, bytesRead);
                         bytesRead = ftpStream.Read(byteBuffer, 0, bufferSize);
                     }
+                    complete = true;
                 }
                 catch
                 {
@@ -146,13 +149,13 @@ namespace NORVEVO.IxvaNex.FTP
             }
             catch
             {
+                ftpResponse?.Close();
             }
-
+            return complete;
         }
 
         /// <summary>
-        /// Returns an empty array when the request fails and the bytes read so far when reading
-        /// fails midway.
+        /// Returns null when the request fails or reading fails midway.
         /// </summary>
         public byte[] DownloadFileAsByteArray(string remoteFile)
         {
@@ -185,6 +188,7 @@ namespace NORVEVO.IxvaNex.FTP
                 }
                 catch
                 {
+                    fileStream = null;
                 }
 
                 ftpStream.Close();
@@ -194,9 +198,10 @@ namespace NORVEVO.IxvaNex.FTP
             }
             catch
             {
+                fileStream = null;
             }
 
-            return fileStream.ToArray();
+            return fileStream?.ToArray();
 
         }
 
@@ -204,8 +209,8 @@ namespace NORVEVO.IxvaNex.FTP
         {
             byte[] byteArrayOfDownload = DownloadFileAsByteArray(remoteFile);
 
-            // ASCII turns every byte above 127 into '?'.
-            string str = System.Text.Encoding.ASCII.GetString(byteArrayOfDownload);
+            // ASCII turns every byte above 127 into '?'. A failed download gives null.
+            string str = byteArrayOfDownload == null ? null : System.Text.Encoding.ASCII.GetString(byteArrayOfDownload);
 
             return str;
         }
@@ -217,7 +222,7 @@ namespace NORVEVO.IxvaNex.FTP
 
         /// <summary>
         /// Unlike the other methods this has no catch, so connection or file errors reach the
-        /// caller. FileMode.Open requires the local file to exist.
+        /// caller, with both streams closed. FileMode.Open requires the local file to exist.
         /// </summary>
         public void upload(string remoteFile, string localFile)
         {
@@ -227,19 +232,21 @@ namespace NORVEVO.IxvaNex.FTP
             ftpRequest.UsePassive = true;
             ftpRequest.KeepAlive = true;
             ftpRequest.Method = System.Net.WebRequestMethods.Ftp.UploadFile;
-            ftpStream = ftpRequest.GetRequestStream();
-            FileStream localFileStream = new FileStream(localFile, FileMode.Open);
-            byte[] byteBuffer = new byte[bufferSize];
-            int bytesSent = localFileStream.Read(byteBuffer, 0, bufferSize);
-
-            while (bytesSent != 0)
+            using (ftpStream = ftpRequest.GetRequestStream())
+            using (FileStream localFileStream = new FileStream(localFile, FileMode.Open))
             {
-                ftpStream.Write(byteBuffer, 0, bytesSent);
-                bytesSent = localFileStream.Read(byteBuffer, 0, bufferSize);
-            }
+                byte[] byteBuffer = new byte[bufferSize];
+                int bytesSent = localFileStream.Read(byteBuffer, 0, bufferSize);
 
-            localFileStream.Close();
-            ftpStream.Close();
+                while (bytesSent != 0)
+                {
+                    ftpStream.Write(byteBuffer, 0, bytesSent);
+                    bytesSent = localFileStream.Read(byteBuffer, 0, bufferSize);
+                }
+
+                localFileStream.Close();
+                ftpStream.Close();
+            }
             ftpRequest = null;
         }
     }

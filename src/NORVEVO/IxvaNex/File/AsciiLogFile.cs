@@ -173,7 +173,7 @@ namespace NORVEVO.IxvaNex.File
             if(((DateTime.Now - fileStartTime).TotalSeconds >= this.MaxTimeSeconds | fileSize >= this.MaxSizeBytes) | bWritingFileError)
                 ForceCloseFile();
 
-            return true;
+            return !bWritingFileError;
 
         }
 

@@ -67,13 +67,15 @@ namespace NORVEVO.IxvaNex.File
 
         /// <summary>
         /// Value between "Leader\t" and the next tab or line end. "Gain\t12.5\tdB\r\n" with "Gain":
-        /// iStart=5, iF=9, result "12.5". Any exception gives "".
+        /// iStart=5, iF=9, result "12.5". A missing leader or any exception gives "".
         /// </summary>
         public static string GetCsvValueAfterLeader(string fileContent, string Leader)
         {
             try
             {
-                int iStart = fileContent.IndexOf(Leader + "\t") + (Leader + "\t").Length;
+                int iLeader = fileContent.IndexOf(Leader + "\t");
+                if (iLeader == -1) return "";
+                int iStart = iLeader + (Leader + "\t").Length;
                 int iEofLine = fileContent.IndexOf(Environment.NewLine, iStart);
                 int iF = fileContent.IndexOf("\t",iStart);
                 iEofLine = iEofLine == -1 ? fileContent.Length : iEofLine;
@@ -91,13 +93,15 @@ namespace NORVEVO.IxvaNex.File
 
         /// <summary>
         /// All tab-separated values after Leader on its line, empty ones dropped, the first
-        /// skipNumb segments skipped.
+        /// skipNumb segments skipped. A missing leader gives an empty list.
         /// </summary>
         public static List<string> GetCsvLineValuesAfterLeader(string fileContent, string Leader, int skipNumb=0 )
         {
             List<string> values = new List<string>();
 
-            int iStart = fileContent.IndexOf(Leader + "\t") + (Leader + "\t").Length;
+            int iLeader = fileContent.IndexOf(Leader + "\t");
+            if (iLeader == -1) return values;
+            int iStart = iLeader + (Leader + "\t").Length;
             int iEofLine = fileContent.IndexOf(Environment.NewLine, iStart);
             int iF = 0;
 
