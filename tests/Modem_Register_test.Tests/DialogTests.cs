@@ -58,6 +58,9 @@ namespace Modem_Register_test.Tests
             var preset = app.Modem.DecodePresetStrings(text).Single();
             Assert.Equal(Reg("RX THRESHOLD").Value, preset.registerValuePares.Single(p => p.register.Name == "RX THRESHOLD").value);
             File.Delete(backup);
+
+            var edited = app.Modem.DecodePresetStrings("_PRESET_NAME:\tEdited\r\n \r\nTX LEVEL\r\n%\r\nTX LEVEL\t30\r\n").Single();
+            Assert.Equal(30u, edited.registerValuePares.Single().value);
         }
 
         [Fact]

@@ -307,7 +307,7 @@ namespace NORVEVO.telemetryStatus.I
                 foreach (string l in lines)
                 {
                     //look for comment and _Name
-                    if (l.Trim().Substring(0, 2) != "%%")
+                    if (!l.Trim().StartsWith("%%"))
                     {
                         string[] pares = l.Split('\t');
                         if (pares[0] == "_PRESET_NAME:")
@@ -316,8 +316,8 @@ namespace NORVEVO.telemetryStatus.I
                         }
                         else
                         {
-                            //split at tab, number is found in side[1]
-                            uint? regVal = pares[1].UInt32FromHexOrDec();
+                            //split at tab, number is found in side[1]; a line without one is skipped
+                            uint? regVal = pares.Length > 1 ? pares[1].UInt32FromHexOrDec() : null;
                             if (regVal != null)
                             {
                                 foreach (RegisterRW r in theRegisters)
@@ -807,9 +807,9 @@ namespace NORVEVO.telemetryStatus.I
 
                 }
                 
-                    //strober off;
+                    //strober off, always, but a failed step before it still fails the write;
                     spesRemoteStrobe.TargetValue = 0;
-                    ok = CommitSingleRegisterToModem(spesRemoteStrobe);
+                    ok &= CommitSingleRegisterToModem(spesRemoteStrobe);
                     Thread.Sleep(delay);
                 
                 

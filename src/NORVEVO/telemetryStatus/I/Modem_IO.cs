@@ -227,36 +227,35 @@ namespace NORVEVO.telemetryStatus.I
         public bool addRegistersToQueue(Register[] registerListe, string queueID, ManualResetEvent finnishedOrFailedSync = null,ModemIoQueueProcessedEventArguments finnishedOrFailedByRef = null, bool write = false, bool highPri = false, ModemIoQueueProcessedEvent finnishedOrFailedEvent = null,int timeoutMS=1000,bool requireCorrectReadBack = true, bool mapAvailableRegisters=false)
         {
             // Check the queue id to assure that there is no other queue with the same id alreaddy in the queue.
-            lock (this)
+            // The check and the Add below share the worker's lock on the list, so no other queue
+            // with the same ID can slip in between.
+            lock (modemIoQueue)
             {
-                // The duplicate ID check locks on this, but the worker locks on the list, and the
-                // Add below is outside any lock, so the check and the insert are not atomic with
-                // respect to the worker.
                 foreach (QueueItem qu in modemIoQueue)
                 {
                     if (qu.queueID == queueID) return false;
                 }
-            }
-            QueueItem queueItem = new QueueItem();
-            queueItem.list = new List<QueueRegisterPack>();
+                QueueItem queueItem = new QueueItem();
+                queueItem.list = new List<QueueRegisterPack>();
 
-            // The constructor's flag is the inverse of mapAvailableRegisters, so a plain queue
-            // pre-marks registers already unavailable as processed and skips them, while a mapping
-            // queue retries every register so its availability can be re-established.
-            foreach (Register r in registerListe) { QueueRegisterPack qp = new QueueRegisterPack((r as Register), !mapAvailableRegisters); queueItem.list.Add(qp); }
-            queueItem.queueID = queueID;
-            queueItem.highPri = highPri;
-            queueItem.requireCorrectWriteReadback = requireCorrectReadBack;
-            queueItem.mapAvailableRegisters = mapAvailableRegisters;
-            queueItem.write = write;
-            queueItem.finnishedOrFailedSync = finnishedOrFailedSync;
-            queueItem.finnishedOrFailedEvent = finnishedOrFailedEvent;
-            if (finnishedOrFailedByRef != null) finnishedOrFailedByRef.queueID = queueID;
-            queueItem.finnishedOrFailedByRef = finnishedOrFailedByRef;
-            // The timeout starts counting when the item is queued, not when it is first handled,
-            // so time spent waiting behind other queues uses up the budget.
-            queueItem.timeout = DateTime.Now.AddMilliseconds(timeoutMS);
-            modemIoQueue.Add(queueItem);
+                // The constructor's flag is the inverse of mapAvailableRegisters, so a plain queue
+                // pre-marks registers already unavailable as processed and skips them, while a mapping
+                // queue retries every register so its availability can be re-established.
+                foreach (Register r in registerListe) { QueueRegisterPack qp = new QueueRegisterPack((r as Register), !mapAvailableRegisters); queueItem.list.Add(qp); }
+                queueItem.queueID = queueID;
+                queueItem.highPri = highPri;
+                queueItem.requireCorrectWriteReadback = requireCorrectReadBack;
+                queueItem.mapAvailableRegisters = mapAvailableRegisters;
+                queueItem.write = write;
+                queueItem.finnishedOrFailedSync = finnishedOrFailedSync;
+                queueItem.finnishedOrFailedEvent = finnishedOrFailedEvent;
+                if (finnishedOrFailedByRef != null) finnishedOrFailedByRef.queueID = queueID;
+                queueItem.finnishedOrFailedByRef = finnishedOrFailedByRef;
+                // The timeout starts counting when the item is queued, not when it is first handled,
+                // so time spent waiting behind other queues uses up the budget.
+                queueItem.timeout = DateTime.Now.AddMilliseconds(timeoutMS);
+                modemIoQueue.Add(queueItem);
+            }
 
 
             return true;
@@ -386,6 +385,7 @@ namespace NORVEVO.telemetryStatus.I
         public void modemIoQueueWorker()
         {
             int choosenIndex = -1;
+            QueueItem chosen;
 
             while (true)
             {
@@ -405,8 +405,9 @@ namespace NORVEVO.telemetryStatus.I
                         {
                             // Scanning runs from the end toward index 0, and each later match
                             // overwrites the choice, so ties are won by the lowest index, which is
-                            // the oldest queue item still waiting.
-                            if (choosenIndex == -1) choosenIndex = i;//choose the first one
+                            // the oldest queue item still waiting. A plain item does not replace a
+                            // high-priority or write choice.
+                            if (choosenIndex == -1 || !modemIoQueue[choosenIndex].highPri && !modemIoQueue[choosenIndex].write) choosenIndex = i;//choose the oldest one
 
                             if (modemIoQueue[i].highPri) choosenIndex = i;
                             if (modemIoQueue[i].write) choosenIndex = i;
@@ -421,45 +422,53 @@ namespace NORVEVO.telemetryStatus.I
                             }
                         }
 
-                        try
+                        chosen = modemIoQueue[choosenIndex];
+                    }
+
+                    try
+                    {
+                        // The registers are exchanged outside the lock, so callers can queue
+                        // meanwhile; new items only go to the end, so choosenIndex stays valid.
+                        // QueueItem is a struct as well, so the copy returned by handleList
+                        // has to be written back into the queue slot.
+                        chosen = handleList(chosen);
+                        lock (modemIoQueue) modemIoQueue[choosenIndex] = chosen;
+                    }
+                    catch (Exception e)
+                    {
+                        // This HResult is the one a ThreadAbortException carries, so aborting
+                        // the worker from close() does not count as a handling error or get
+                        // logged.
+                        if (e.HResult != -2146233040)//Skip debugging if thread abordet exception...
                         {
-                            // QueueItem is a struct as well, so the copy returned by handleList
-                            // has to be written back into the queue slot.
-                            modemIoQueue[choosenIndex] = handleList(modemIoQueue[choosenIndex]);
-                        }
-                        catch (Exception e)
-                        {
-                            // This HResult is the one a ThreadAbortException carries, so aborting
-                            // the worker from close() does not count as a handling error or get
-                            // logged.
-                            if (e.HResult != -2146233040)//Skip debugging if thread abordet exception...
+                            debugListHandleException++;
+                            
+                            // Error logging stops after about a thousand exceptions, so a
+                            // persistent fault does not flood the debug log.
+                            if (debugListHandleException <= 1001)
                             {
-                                debugListHandleException++;
-                                
-                                // Error logging stops after about a thousand exceptions, so a
-                                // persistent fault does not flood the debug log.
-                                if (debugListHandleException <= 1001)
+                                Modem_Register_test.Debug.AddHandledException(e, "Error in handle list #" + debugListHandleException.ToString());
+                                //Add a error...
+                                try
                                 {
-                                    Modem_Register_test.Debug.AddHandledException(e, "Error in handle list #" + debugListHandleException.ToString());
-                                    //Add a error...
-                                    try
+                                    Modem_Register_test.Debug.AddSimpleMessage("modmeIOQueue", " Count:" + modemIoQueue.Count.ToString() + " ToString: " + modemIoQueue.ToString());
+                                    Modem_Register_test.Debug.AddSimpleMessage("List index", " Index:" + choosenIndex.ToString());
+                                    Modem_Register_test.Debug.AddSimpleMessage("List Item", " ToString:" + modemIoQueue[choosenIndex].ToString() + " ID:" + modemIoQueue[choosenIndex].queueID + " Pri: " + modemIoQueue[choosenIndex].highPri.ToString() + " Write: " + modemIoQueue[choosenIndex].write.ToString() + " Require readback : " + modemIoQueue[choosenIndex].requireCorrectWriteReadback.ToString() + " Timeout: " + modemIoQueue[choosenIndex].timeout.ToString() + " Map: " + modemIoQueue[choosenIndex].mapAvailableRegisters.ToString());
+                                    Modem_Register_test.Debug.AddSimpleMessage("List Item list", " Count:" + (modemIoQueue[choosenIndex].list.Count).ToString() + " Tostring:" + modemIoQueue[choosenIndex].list.ToString());
+                                    foreach (QueueRegisterPack rp in modemIoQueue[choosenIndex].list)
                                     {
-                                        Modem_Register_test.Debug.AddSimpleMessage("modmeIOQueue", " Count:" + modemIoQueue.Count.ToString() + " ToString: " + modemIoQueue.ToString());
-                                        Modem_Register_test.Debug.AddSimpleMessage("List index", " Index:" + choosenIndex.ToString());
-                                        Modem_Register_test.Debug.AddSimpleMessage("List Item", " ToString:" + modemIoQueue[choosenIndex].ToString() + " ID:" + modemIoQueue[choosenIndex].queueID + " Pri: " + modemIoQueue[choosenIndex].highPri.ToString() + " Write: " + modemIoQueue[choosenIndex].write.ToString() + " Require readback : " + modemIoQueue[choosenIndex].requireCorrectWriteReadback.ToString() + " Timeout: " + modemIoQueue[choosenIndex].timeout.ToString() + " Map: " + modemIoQueue[choosenIndex].mapAvailableRegisters.ToString());
-                                        Modem_Register_test.Debug.AddSimpleMessage("List Item list", " Count:" + (modemIoQueue[choosenIndex].list.Count).ToString() + " Tostring:" + modemIoQueue[choosenIndex].list.ToString());
-                                        foreach (QueueRegisterPack rp in modemIoQueue[choosenIndex].list)
-                                        {
-                                            Modem_Register_test.Debug.AddSimpleMessage("List Item list item", " Been processed:" + rp.hasBeenProcessed.ToString() + " Retries:" + rp.numberOfRetries.ToString() + " Register:" + rp.register.ToString() + " Reg.header:" + rp.register.Header + " Reg.adr:" + rp.register.Address.ToString() + " Reg.time:" + rp.register.LastTimeInc.ToString() + " Reg.avail:" + rp.register.Available.ToString());
-                                        }
+                                        Modem_Register_test.Debug.AddSimpleMessage("List Item list item", " Been processed:" + rp.hasBeenProcessed.ToString() + " Retries:" + rp.numberOfRetries.ToString() + " Register:" + rp.register.ToString() + " Reg.header:" + rp.register.Header + " Reg.adr:" + rp.register.Address.ToString() + " Reg.time:" + rp.register.LastTimeInc.ToString() + " Reg.avail:" + rp.register.Available.ToString());
                                     }
-                                    catch
-                                    {
-                                        //Dont add if something is wrong...
-                                    }
+                                }
+                                catch
+                                {
+                                    //Dont add if something is wrong...
                                 }
                             }
                         }
+                    }
+                    lock (modemIoQueue)
+                    {
                         //now delete registers that cant proceed
                         for (int i = modemIoQueue.Count - 1; i >= 0; i--)
                         {
@@ -531,10 +540,9 @@ namespace NORVEVO.telemetryStatus.I
             }
             if (qItem.finnishedOrFailedEvent != null)
             {
-                // The event arguments never set halfWaySucsessfull, so only the by-reference
-                // object and the sync handle tell a partial success from a total failure.
                 ModemIoQueueProcessedEventArguments m = new ModemIoQueueProcessedEventArguments();
                 m.sucessfull = sucessfull;
+                m.halfWaySucsessfull = halfWaySucessfull;
                 m.finnished = true;
                 m.queueID = qItem.queueID;
                 foreach (QueueRegisterPack qr in qItem.list)

@@ -289,14 +289,17 @@ namespace NORVEVO.telemetryStatus.I
         }
 
         /// <summary>
-        /// Any exception while cutting out the value gives "", which callers treat as a missing
-        /// field. "//" in a value becomes a line break, so a one-line field can hold several lines.
+        /// A missing leader or any exception while cutting out the value gives "", which callers
+        /// treat as a missing field. "//" in a value becomes a line break, so a one-line field can
+        /// hold several lines.
         /// </summary>
         private string GetValueAfterLeaderAndReplaseSlah(string Leader)
         {
             try
             {
-                int dataStart = completeFileContent.IndexOf(Leader + "\t") + (Leader + "\t").Length;
+                int leaderStart = completeFileContent.IndexOf(Leader + "\t");
+                if (leaderStart == -1) return "";
+                int dataStart = leaderStart + (Leader + "\t").Length;
                 int rowEnd = completeFileContent.IndexOf(eol, dataStart);
                 int tabEnd = completeFileContent.IndexOf("\t", dataStart);
                 // The value stops at whichever comes first, the row end or the next tab.

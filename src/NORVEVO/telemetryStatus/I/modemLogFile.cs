@@ -219,7 +219,7 @@ namespace NORVEVO.telemetryStatus.I
         private void updateFileHeaderText()
         {
             StringBuilder headerText = new StringBuilder(programID);
-            headerText.Append("\n\r");
+            headerText.Append("\r\n");
             if (includeDatas)
             {
                 foreach (ModemDataCore data in allData)
@@ -241,6 +241,7 @@ namespace NORVEVO.telemetryStatus.I
         void fileInterface_FileClosedEvent(object sender, fileEventArguments e)
         {
             updateFileHeaderText();
+            fileInterface.FileHeader = fileHeaderText;
         }
 
 
