@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using NORVEVO.IxvaNex.File;
 using NORVEVO.telemetryStatus.I;
+using NORVEVO.telemetryStatus.I.data;
+using NORVEVO.telemetryStatus.I.reg;
 using Xunit;
 
 namespace Modem_Register_test.Tests
@@ -51,10 +55,53 @@ namespace Modem_Register_test.Tests
         }
 
         [Fact]
+        public void MissingLeadersGiveNoValue()
+        {
+            var tcd = new TCD_File(Stub.Replace("Definition revision:\tA.1\t\r\n", ""), Generators);
+            Assert.False(tcd.FileLooksOk);
+            Assert.Equal("", tcd.DefinitionRev);
+            Assert.Contains("Definition revision not OK.", tcd.FileProblemList);
+            Assert.Equal("", FileUtil.GetCsvValueAfterLeader(tcd.SpesialSection, "Missing:"));
+            Assert.Empty(FileUtil.GetCsvLineValuesAfterLeader(tcd.SpesialSection, "Missing:"));
+        }
+
+        [Fact]
         public void RegisterFramesAreBuiltAsTheProtocolSays()
         {
             Assert.Equal(new byte[] { 2, 0x05, 0, 0, 0, 0, 3 }, Protocol.RegisterRead.GetStringCommandReadRegister(5));
             Assert.Equal(new byte[] { 2, 0x85, 0x12, 0x34, 0x56, 0x78, 3 }, Protocol.RegisterWrite.GetStringCommandWriteRegister(0x12345678, 5));
+            var register = new RegisterRW("RW\t0x05\tOFFSET\tF\tF\t0\tSigned offset.");
+            register.TargetValue = 0x12345678;
+            Assert.Equal("\u0002\u0085\u0012\u0034\u0056\u0078\u0003", register.getWriteCommand());
+        }
+
+        [Fact]
+        public void DataObjectsDecodeAndCheckTheirSettingValues()
+        {
+            var offset = new RegisterRW("RW\t0x05\tOFFSET\tF\tT\t0\tSigned offset.");
+            var alarms = new Register("RO\t0x0F\tALARMS\tF\tT\t2\tBit 1 signal lost.");
+            var attenuation = new Register("RO\t0x0E\tATTENUATION\tF\tF\t0\tLine attenuation in dB.");
+            var registers = new Register[] { offset, alarms, attenuation };
+
+            new ModemDataNumeric("NUMB\tOffset\tOFFSET\t\t\t\tBasic\tBasic\tSigned offset.\t\t\t\t\t\tdB\t1\t0\t0\tT", registers, 500).SetValue(-1);
+            Assert.Equal(0xFFFFFFFFu, offset.TargetValue);
+
+            var generic = new ModemDataGeneric("GENE\tOffset code\tOFFSET\t\t\t\tBasic\tBasic\tOffset code.\t", registers, 500);
+            Assert.Equal("", generic.AnythingWrongWithSettingValue(new TextBox { Text = "0x1F" }));
+            Assert.NotEqual("", generic.AnythingWrongWithSettingValue(new TextBox { Text = "0x1Z" }));
+
+            var code = new ModemDataCode("CODE\tRevision\tOFFSET\t\t\t\tBasic\tBasic\tRevision.\tMODEM HW\t\t", registers, 500);
+            Assert.Equal("Could not interpret second part of text value as 8 bit unsigned integer", code.AnythingWrongWithSettingValue(new TextBox { Text = "3" }));
+            Assert.False(code.SetValue("3.1"));
+            offset.Value = 5;
+            Assert.False(code.CheckIfSettingValueUnChanged(new TextBox { Text = "3" }));
+
+            var signal = new ModemDataCode("CODE\tAttenuation\tATTENUATION\t\t\tAdvanced\t\t\tLine attenuation.\tSIGNAL Q\tALARMS\t1", registers, 500);
+            attenuation.Value = 12;
+            alarms.Value = 1;
+            Assert.Equal("12", signal.GetValue());
+            alarms.Value = 2;
+            Assert.Equal("0", signal.GetValue());
         }
 
         [Fact]

@@ -62,7 +62,9 @@ namespace NORVEVO.telemetryStatus.I.data
                         break;
                     }
                 }
-                if (baseRegister == null) { throw new System.ArgumentException("Register name not found in Data description line", "Data item: " + Name + "  Register name: " + secRegName); }
+                if (SecondaryDataRegister == null) { throw new System.ArgumentException("Register name not found in Data description line", "Data item: " + Name + "  Register name: " + secRegName); }
+                // The bit of the secondary register to test; a blank column gives bit 0.
+                int.TryParse(tokens[descColumn.SignalQBitColumn].Trim(), out SecondatryBitIndex);
             }
             else
             {
@@ -86,12 +88,12 @@ namespace NORVEVO.telemetryStatus.I.data
                 return "Could not interpret first part of text value as 16 bit unsigned integer";
             }
             byte encVal8med;
-            if (!byte.TryParse(tokens[1], out encVal8med))
+            if (tokens.Length < 2 || !byte.TryParse(tokens[1], out encVal8med))
             {
                 return "Could not interpret second part of text value as 8 bit unsigned integer";
             }
             byte encVal8lo;
-            if (!byte.TryParse(tokens[2], out encVal8lo))
+            if (tokens.Length < 3 || !byte.TryParse(tokens[2], out encVal8lo))
             {
                 return "Could not interpret third part of text value as 8 bit unsigned integer";
             }
@@ -233,12 +235,12 @@ namespace NORVEVO.telemetryStatus.I.data
                 return null;
             }
             byte encVal8med;
-            if (!byte.TryParse(tokens[1], out encVal8med))
+            if (tokens.Length < 2 || !byte.TryParse(tokens[1], out encVal8med))
             {
                 return null;
             }
             byte encVal8lo;
-            if (!byte.TryParse(tokens[2], out encVal8lo))
+            if (tokens.Length < 3 || !byte.TryParse(tokens[2], out encVal8lo))
             {
                 return null;
             }
@@ -247,7 +249,7 @@ namespace NORVEVO.telemetryStatus.I.data
         public override bool CheckIfSettingValueUnChanged(Control settingControl)
         {
             uint? val = calculateValueFromCode(settingControl.Text);
-            return val == baseRegister.Value;
+            return val == GetRelevantPartOfRegisterValue(false);
         }
         public override double ToDouble()
         {
@@ -260,9 +262,9 @@ namespace NORVEVO.telemetryStatus.I.data
             switch (decodeType)
             {
                 case DecodeType.ModemHw:
-                    return ((val & (uint)(0xffff0000)) >> 16) + ((val & (uint)(0x0000ffff)) / 65536);
+                    return ((val & (uint)(0xffff0000)) >> 16) + ((val & (uint)(0x0000ffff)) / 65536.0);
                 case DecodeType.ModemFw:
-                    return ((val & (uint)(0xffffff00)) >> 8) + ((val & (uint)(0x0000ffff)) / 256);
+                    return ((val & (uint)(0xffffff00)) >> 8) + ((val & (uint)(0x000000ff)) / 256.0);
                 case DecodeType.SignalQ:
                     try
                     {

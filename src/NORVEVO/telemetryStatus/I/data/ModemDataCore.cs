@@ -228,19 +228,19 @@ namespace NORVEVO.telemetryStatus.I.data
         /// <returns></returns>
         public List<double> GetBufferDouble(bool getTimeStamp = false)
         {
-            // These return the live lists, not copies, so callers read them outside the lock while
-            // AddToBufferGraphAlternate keeps changing them.
+            // These return copies taken under the lock, so callers can read them while
+            // AddToBufferGraphAlternate keeps changing the buffers.
             lock (this)
             {
                 if (getTimeStamp)
                 {
-                    return bufferGraphAlternateTimeStamps;
+                    return bufferGraphAlternateTimeStamps.ToList();
                 }
                 else
                 {
                     if ((GlobalVariables.PlottUseAverage) && this is ModemDataNumeric)
-                        return bufferGraphAlternateAverage;
-                    return bufferGraphAlternate;
+                        return bufferGraphAlternateAverage.ToList();
+                    return bufferGraphAlternate.ToList();
                 }
             }
         }
@@ -256,13 +256,13 @@ namespace NORVEVO.telemetryStatus.I.data
             {
                 if (getTimeStamp)
                 {
-                    return bufferGraphAlternateTimeStamps;
+                    return bufferGraphAlternateTimeStamps.ToList();
                 }
                 else
                 {
                     if (this is ModemDataNumeric)
-                        return bufferGraphAlternateAverage;
-                    return bufferGraphAlternate;
+                        return bufferGraphAlternateAverage.ToList();
+                    return bufferGraphAlternate.ToList();
                 }
             }
         }

@@ -20,9 +20,9 @@ namespace NORVEVO.telemetryStatus.I.data
 
         public override string AnythingWrongWithSettingValue(Control settingControl)
         {
-            uint val;
-            // uint.TryParse rejects empty text, negative numbers and anything above 4294967295.
-            if (!uint.TryParse(settingControl.Text, out val))
+            // Hex with a 0x prefix or decimal, as the setter reads it; empty text, negative numbers
+            // and anything above 4294967295 are rejected.
+            if (EBSUtil.UInt32FromHexOrDec(settingControl.Text) == null)
             {
                 return "Could not interpret text value as a unsigned integer";
             }

@@ -166,7 +166,7 @@ namespace NORVEVO.telemetryStatus.I.data
                 long newRegVal = (long)((newValue - offset) / gain);
                 if (newRegVal < 0)
                 {
-                    newRegVal = newRegVal + (long)(4294967295);
+                    newRegVal = newRegVal + (long)(4294967296);
                 }
                 return UpdateRelevantPartOfRegisterSetpoint((uint)(newRegVal));
             }

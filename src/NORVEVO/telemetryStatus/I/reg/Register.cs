@@ -168,7 +168,9 @@ namespace NORVEVO.telemetryStatus.I.reg
             {
                 if (Available == false) return null;
                 // Check if the last read message is more than validitySeconds seconds ago
-                if (continualPolling)
+                // The check and the clear hold the setter's lock, so a value written meanwhile is
+                // not lost.
+                if (continualPolling) lock (this)
                 {
                     TimeSpan ts = DateTime.Now - lastTimeInc;
                     // Comparing with a null validitySeconds is false, so registers that are not

@@ -49,10 +49,13 @@ namespace NORVEVO.telemetryStatus.I.reg
 
         public RegisterRW(string registerDescriptionLine) : base(registerDescriptionLine)
         {
+        }
+
+        public string getWriteCommand()
+        {
             // The frame is STX, the address with bit 7 set as the write flag, the target in four
-            // bytes big-endian, then ETX. It is built once in the constructor. At that point no
-            // value has been read, so the target bytes are whatever TargetValue holds then, and
-            // later target changes do not alter writeString.
+            // bytes big-endian, then ETX. It is built on each call, so it carries the current
+            // TargetValue.
             byte[] bytes = new byte[7] {
                 0x02,
                 (byte)((byte)Address | 0x80),
@@ -62,13 +65,9 @@ namespace NORVEVO.telemetryStatus.I.reg
                 (byte)((uint)(TargetValue >> 0)),
                 0x03
             };
-            // Encoding.Default is the system ANSI code page, so bytes of 0x80 and above may not
+            // Latin-1 maps every byte to the char of the same code, so bytes of 0x80 and above
             // round-trip through the string.
-            writeString = System.Text.Encoding.Default.GetString(bytes);
-        }
-
-        public string getWriteCommand()
-        {
+            writeString = System.Text.Encoding.GetEncoding(28591).GetString(bytes);
             return writeString;
         }
 
