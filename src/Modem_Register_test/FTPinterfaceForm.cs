@@ -128,8 +128,8 @@ namespace Modem_Register_test
 			{
 				// Each file is tried in the first folder. A failed download or a reply under 10
 				// characters is taken as missing, and the second folder is tried next.
-				text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/" + ((obj != null) ? obj.ToString() : null));
-				if ((text?.Length ?? 0) < 10)
+				text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/" + ((obj != null) ? obj.ToString() : null)) ?? "";
+				if (text.Length < 10)
 				{
 					text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload2x + "/" + ((obj != null) ? obj.ToString() : null)) ?? "";
 				}
