@@ -72,13 +72,13 @@ namespace Modem_Register_test
 			}
 			else
 			{
-				this.fileList = Enumerable.ToArray<string>(Enumerable.Concat<string>(this.fileList, fileList2));
+				this.fileList = this.fileList.Concat(fileList2).ToArray();
 			}
 			if (this.fileList == null)
 			{
 				this.tablessControl1.SelectedTab = this.tabPageNotFound;
 			}
-			else if (Enumerable.Count<string>(this.fileList, (string p) => p.EndsWith(".tcd")) == 0)
+			else if (this.fileList.Count(p => p.EndsWith(".tcd")) == 0)
 			{
 				this.tablessControl1.SelectedTab = this.tabPageNotFound;
 			}
@@ -113,7 +113,7 @@ namespace Modem_Register_test
 			this.progressBarDownloading.Value = 0;
 			this.progressBarDownloading.Maximum = this.listBoxFoundFiles.SelectedItems.Count;
 			this.tablessControl1.SelectedTab = this.tabPageDownloading;
-			string text = "";
+			string fileText = "";
 			// The progress page is shown before this check, so with no selection it flashes
 			// briefly and the dialog closes without a message.
 			if (this.listBoxFoundFiles.SelectedItems.Count == 0)
@@ -122,70 +122,62 @@ namespace Modem_Register_test
 				this.Close();
 				return;
 			}
-			string text2 = "";
-			int num = 0;
-			foreach (object obj in this.listBoxFoundFiles.SelectedItems)
+			string problems = "";
+			int savedCount = 0;
+			foreach (object fileName in this.listBoxFoundFiles.SelectedItems)
 			{
 				// Each file is tried in the first folder. A failed download or a reply under 10
 				// characters is taken as missing, and the second folder is tried next.
-				text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/" + ((obj != null) ? obj.ToString() : null)) ?? "";
-				if (text.Length < 10)
+				fileText = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload + "/" + fileName) ?? "";
+				if (fileText.Length < 10)
 				{
-					text = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload2x + "/" + ((obj != null) ? obj.ToString() : null)) ?? "";
+					fileText = this.ftpInterface.DownloadFileAsAsciiString(FtpConfig.dirDownload2x + "/" + fileName) ?? "";
 				}
-				if (new TCD_File(text, this.compatibleFWGeneratorVersions).FileLooksOk)
+				if (new TCD_File(fileText, this.compatibleFWGeneratorVersions).FileLooksOk)
 				{
 					try
 					{
 						// The target path must stay inside the holder folder, so a listed name
 						// containing ".." or a rooted path is refused.
 						string holderFolder = Path.GetFullPath(TCD_File_Provider.TcdHolderFolder + Path.DirectorySeparatorChar.ToString());
-						string targetPath = Path.GetFullPath(TCD_File_Provider.TcdHolderFolder + Path.DirectorySeparatorChar.ToString() + obj);
+						string targetPath = Path.GetFullPath(TCD_File_Provider.TcdHolderFolder + Path.DirectorySeparatorChar.ToString() + fileName);
 						if (!targetPath.StartsWith(holderFolder, StringComparison.OrdinalIgnoreCase))
 						{
-							text2 = text2 + obj + " could not be saved locally." + Environment.NewLine;
+							problems = problems + fileName + " could not be saved locally." + Environment.NewLine;
 						}
 						else
 						{
 							// An existing local file of the same name is overwritten, as the Found
 							// page warns.
 							StreamWriter sw = new StreamWriter(targetPath);
-							sw.Write(text);
+							sw.Write(fileText);
 							sw.Close();
-							num++;
+							savedCount++;
 						}
 					}
 					catch
 					{
-						text2 = text2 + obj + " could not be saved locally." + Environment.NewLine;
+						problems = problems + fileName + " could not be saved locally." + Environment.NewLine;
 					}
 				}
 				else
 				{
-					text2 = text2 + "Online file" + obj + " does not appear to be a valid tcd file." + Environment.NewLine;
+					problems = problems + "Online file" + fileName + " does not appear to be a valid tcd file." + Environment.NewLine;
 				}
 				// This advances once per selected item whether it succeeded or not, so it ends at
 				// Maximum.
 				this.progressBarDownloading.Value++;
 			}
 			// An empty error text means every selected file passed the checks and was saved, so
-			// num equals the selection count.
-			if (text2 == "")
+			// savedCount equals the selection count.
+			if (problems == "")
 			{
-				MessageBox.Show(num.ToString() + " of " + this.listBoxFoundFiles.SelectedItems.Count.ToString() + " files downloaded OK", "Files downloaded OK");
+				MessageBox.Show(savedCount.ToString() + " of " + this.listBoxFoundFiles.SelectedItems.Count.ToString() + " files downloaded OK", "Files downloaded OK");
 			}
 			else
 			{
-				MessageBox.Show(string.Concat(new string[]
-				{
-					"There were problems with",
-					(this.listBoxFoundFiles.SelectedItems.Count - num).ToString(),
-					" of ",
-					this.listBoxFoundFiles.SelectedItems.Count.ToString(),
-					" files.",
-					Environment.NewLine,
-					text2
-				}), "Problems downloading files");
+				MessageBox.Show("There were problems with" + (this.listBoxFoundFiles.SelectedItems.Count - savedCount).ToString() + " of " +
+					this.listBoxFoundFiles.SelectedItems.Count.ToString() + " files." + Environment.NewLine + problems, "Problems downloading files");
 			}
 			Cursor.Current = Cursors.Default;
 			this.Close();

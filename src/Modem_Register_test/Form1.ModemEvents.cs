@@ -25,10 +25,10 @@ namespace Modem_Register_test
                     string type = "";
                     // Rows that fit in the visible client area; used to work out how far the user
                     // has scrolled up from the bottom before items are added.
-                    var bot = listBoxShowTraffic.ClientSize.Height / listBoxShowTraffic.ItemHeight;
+                    var visibleRows = listBoxShowTraffic.ClientSize.Height / listBoxShowTraffic.ItemHeight;
                     // Index that would be TopIndex when scrolled fully to the bottom, clamped at
                     // zero for short lists. With 20 visible rows and 100 items this gives 81.
-                    var lastIndex = Math.Max(listBoxShowTraffic.Items.Count - bot + 1, 0);
+                    var lastIndex = Math.Max(listBoxShowTraffic.Items.Count - visibleRows + 1, 0);
                     // Distance the user has scrolled up from the bottom; 0 means the view follows
                     // new entries.
                     var howFarUp = lastIndex - listBoxShowTraffic.TopIndex;
@@ -64,7 +64,7 @@ namespace Modem_Register_test
 
                     // Restores the same offset from the new bottom, so a user reading older lines
                     // is not pulled down, while a view already at the bottom keeps following.
-                    listBoxShowTraffic.TopIndex = Math.Max(listBoxShowTraffic.Items.Count - bot + 1, 0) - howFarUp;
+                    listBoxShowTraffic.TopIndex = Math.Max(listBoxShowTraffic.Items.Count - visibleRows + 1, 0) - howFarUp;
                     listBoxShowTraffic.EndUpdate();
 
                 });
@@ -115,10 +115,10 @@ namespace Modem_Register_test
         /// Shows or hides a quality gauge; when no limits are given, the gauge uses 25, 50, 75 and
         /// 100.
         /// </summary>
-        private void ConfigureiPhone(iPhoneWithLimits iPoon, bool visible, List<double> listen=null){
-            EBSUtil.BInvoke(iPoon, () => {
-                iPoon.Visible = visible;
-                iPoon.Limits = listen ?? new List<double>() {25, 50, 75, 100};
+        private void ConfigureiPhone(iPhoneWithLimits gauge, bool visible, List<double> listen=null){
+            EBSUtil.BInvoke(gauge, () => {
+                gauge.Visible = visible;
+                gauge.Limits = listen ?? new List<double>() {25, 50, 75, 100};
             });
         }
         #endregion

@@ -366,7 +366,7 @@ namespace Modem_Register_test
         /// <returns></returns>
         private bool ConnectToModem()
         {
-            int showWidth = 125000;
+            int baudRate;
 
             #region Check GUI input valididy
             // Each check returns an empty string on success, and the messages are joined, so an
@@ -442,17 +442,15 @@ namespace Modem_Register_test
 
             // Prepare UART for communication
             SerialIO UART = new SerialIO();
-            // The baud rate depends on which end of the wireline the definition describes. The
-            // variable named showWidth is reused here as the baud rate passed to
-            // setSerialSettings.
+            // The baud rate depends on which end of the wireline the definition describes.
             if (modemDefinition.WirelineEnd == Modem.WirelineEnd.Downhole)
-                showWidth = Modem.WirelineEndBaud.Downhole;
+                baudRate = Modem.WirelineEndBaud.Downhole;
             else
-                showWidth = Modem.WirelineEndBaud.Topside;
+                baudRate = Modem.WirelineEndBaud.Topside;
 
             // The link uses 8 data bits, one stop bit, no parity and no flow control, at the baud
             // rate chosen above.
-            UART.setSerialSettings(showWidth, 8, StopBits.One, Parity.None, Handshake.None);
+            UART.setSerialSettings(baudRate, 8, StopBits.One, Parity.None, Handshake.None);
             UART.Name = comboBoxComPort.Text;
             // Returning here leaves the log file object created but not yet attached to a modem.
             if (UART.Open() == false)

@@ -96,7 +96,7 @@ namespace Modem_Register_test
                 {
                 // This is a probe only. If the items carry no category, or the array is empty, the
                 // cast or index throws and grouping is dropped, so the flat layout is used.
-                string xx = (objektene[0] as IHasCatagory).CatagoryMajor;
+                _ = (objektene[0] as IHasCatagory).CatagoryMajor;
                 }
             catch
                 {
@@ -123,7 +123,6 @@ namespace Modem_Register_test
                 // ii is the shared row and slot index across category rows and item rows.
                 // Subclasses receive it as rowIndex, so their arrays must use the same sizing.
                 int ii = 0;
-                int iii = 0;
                 foreach (string catagory in catagoryList)
                     {
                     try
@@ -131,8 +130,8 @@ namespace Modem_Register_test
                         // An item not of the category type makes the lambda throw, and the catch
                         // below skips that whole category silently. Items whose category is not in
                         // the set are never shown.
-                        var dd = objektene.AsQueryable().Where(objek => (objek as IHasCatagory).CatagoryMajor == catagory);
-                        if (dd.Count() != 0)
+                        var itemsInCatagory = objektene.AsQueryable().Where(objek => (objek as IHasCatagory).CatagoryMajor == catagory);
+                        if (itemsInCatagory.Count() != 0)
                             {
                            RowCount++;
                            this.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize, 2F));
@@ -140,7 +139,7 @@ namespace Modem_Register_test
                            headers[ii] = CreateAColumnHeader(catagory!=""?catagory:"MISC", true);
                            this.Controls.Add(headers[ii], 0, showColumnHeaders ? ii + 1 : ii);
                            ii++;
-                                foreach (var v in dd)
+                                foreach (var v in itemsInCatagory)
                                     {
                                     RowCount++;
                                     this.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.AutoSize, 0F));
@@ -149,7 +148,6 @@ namespace Modem_Register_test
                                     toolTip.SetToolTip(headers[ii], v.Description);
                                     PlaceAdditionalControlsInRow(ii, v, 1);
                                     ii++;
-                                    iii++;
                                     }
                                 }
                            }

@@ -62,17 +62,17 @@ namespace Modem_Register_test {
             set {
                 try {
                     char[] delimiterChars = { '\t' };
-                    String[] schedTable = value.Split( delimiterChars );
+                    String[] fields = value.Split( delimiterChars );
 
                     // Flags are compared case-insensitively to "true"; any other text reads as
                     // false.
-                    if ( schedTable[0].ToLower() == "true" ) {
+                    if ( fields[0].ToLower() == "true" ) {
                         checkBoxFixedTimeScale.Checked = true;
                     } else {
                         checkBoxFixedTimeScale.Checked = false;
                     }
 
-                    if ( schedTable[1].ToLower() == "true" ) {
+                    if ( fields[1].ToLower() == "true" ) {
                         checkBoxAutoscale.Checked = true;
                     } else {
                         checkBoxAutoscale.Checked = false;
@@ -82,9 +82,9 @@ namespace Modem_Register_test {
                     int a = 2;
                     // Stops at Count - 2 so that both name and colour of a pair exist; the empty
                     // field after the trailing tab is never read as a name.
-                    while ( a <= ( schedTable.Count() - 2 ) ) {
-                        String dataName = schedTable[a++].Trim().ToLower();
-                        Color color = ColorTranslator.FromWin32( int.Parse( schedTable[a++].Trim() ) );
+                    while ( a <= ( fields.Count() - 2 ) ) {
+                        String dataName = fields[a++].Trim().ToLower();
+                        Color color = ColorTranslator.FromWin32( int.Parse( fields[a++].Trim() ) );
 
 
                         // Names are matched trimmed and case-insensitive. Every matching entry
