@@ -166,7 +166,7 @@ namespace Modem_Register_test
             {
                 // The no-link state is drawn only at the top end. At the other end, a lost link
                 // leaves these controls as they were.
-                if ((int)modemDefinition.WirelineEnd == (int)Modem.WirelineEnd.Topside)
+                if (modemDefinition.WirelineEnd == Modem.WirelineEnd.Topside)
                 {
                     EBSUtil.BInvoke(labelRemoteLinkStatus, () => labelRemoteLinkStatus.Text = "NO remote link available");
                     EBSUtil.BInvoke(labelRemoteLinkStatus, () => labelRemoteLinkStatus.ForeColor = Color.Red);

@@ -835,10 +835,10 @@ namespace Modem_Register_test
 
         private void buttonWriteCustomValue_Click(object sender, EventArgs e)
         {
-            var val = EBSUtil.UInt32FromHexOrDec(textBoxCustromRegisterValue.Text.ToString());
+            var val = EBSUtil.UInt32FromHexOrDec(textBoxCustromRegisterValue.Text);
             // Only read-write registers are matched by exact name; read-only registers or unknown
             // names give null.
-            var reg = (NORVEVO.telemetryStatus.I.reg.RegisterRW)modem.AllRegister.Find(p => p is NORVEVO.telemetryStatus.I.reg.RegisterRW && p.Name == comboBoxCustomRegisterToChange.Text.ToString());
+            var reg = (NORVEVO.telemetryStatus.I.reg.RegisterRW)modem.AllRegister.Find(p => p is NORVEVO.telemetryStatus.I.reg.RegisterRW && p.Name == comboBoxCustomRegisterToChange.Text);
 
             if (val == null || reg == null)
             {
@@ -967,8 +967,8 @@ namespace Modem_Register_test
         private void buttonRemoteWrite_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            var writeReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteWriteValue.Text.ToString());
-            var addressReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteAddress.Text.ToString());
+            var writeReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteWriteValue.Text);
+            var addressReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteAddress.Text);
 
             // addressReg.Value throws when the address box does not parse; the buttons are
             // disabled in that case. The cast to byte is lossless for 0..127. A write value that
@@ -993,7 +993,7 @@ namespace Modem_Register_test
         private void buttonRemoteRead_Click(object sender, EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
-            var addressReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteAddress.Text.ToString());
+            var addressReg = EBSUtil.UInt32FromHexOrDec(textBoxRemoteAddress.Text);
 
             // A null value asks for a read, not a write; a null reply is shown as "?".
             var retVal = modem.remoteRegisterAccess((byte)addressReg.Value, null);

@@ -196,8 +196,7 @@ namespace Modem_Register_test
             {
             if (UpdateNeeded != null)
                 {
-                ListPanelSettingUpdeateNeededArgs argsafc = new ListPanelSettingUpdeateNeededArgs(needsUpdate);
-                UpdateNeeded(this, argsafc);
+                UpdateNeeded(this, new ListPanelSettingUpdeateNeededArgs(needsUpdate));
                 }
             }
         protected override void PlaceAdditionalControlsInRow(int rowIndex, IStringDisplayAble objekt, int column = 1)

@@ -104,7 +104,7 @@ namespace Modem_Register_test
             lock (this)
                 {
                     if (objektene == null) { return; }
-                    if (hasSetting.Count(p=>true)==0) { return; }
+                    if (hasSetting.Count()==0) { return; }
                     int ii = 0;
 
                     for (int i = 0; i < hasSetting.Count(); i++)

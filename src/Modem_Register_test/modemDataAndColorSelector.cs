@@ -95,7 +95,7 @@ namespace Modem_Register_test {
                     for ( int i = 0; i < modemDataList.Count; i++ ) {
                         // Compares by reference, not by name or Equals. Null or an object not in
                         // the list selects the inactive entry.
-                        if ( (object)modemDataList[i] == (object)value ) {
+                        if ( modemDataList[i] == value ) {
                             comboBoxModemData.SelectedIndex = i + 1;
                             found = true;
                             break;
