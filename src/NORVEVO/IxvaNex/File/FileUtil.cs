@@ -42,19 +42,19 @@ namespace NORVEVO.IxvaNex.File
         }
 
         /// <summary>
-        /// Guesses the dominant line break. Rs counts '\n' and Ns counts '\r'. "a\nb\n" gives Rs=2,
-        /// Ns=0, so "\n"; equal counts or empty text give "\r\n".
+        /// Guesses the dominant line break. "a\nb\n" gives lineFeeds=2, carriageReturns=0, so "\n";
+        /// equal counts or empty text give "\r\n".
         /// </summary>
         public static string GetValidEndOfLine(string asciiFileContent)
         {
-            int Rs = asciiFileContent.Count(f => f == '\n');
-            int Ns = asciiFileContent.Count(f => f == '\r');
+            int lineFeeds = asciiFileContent.Count(f => f == '\n');
+            int carriageReturns = asciiFileContent.Count(f => f == '\r');
 
-            if (Ns > (Rs * 2))
+            if (carriageReturns > (lineFeeds * 2))
             {
                 return "\r";
             }
-            else if (Rs > (Ns * 2))
+            else if (lineFeeds > (carriageReturns * 2))
             {
                 return "\n";
             }

@@ -267,22 +267,22 @@ namespace NORVEVO.telemetryStatus.I
                     // return null reference
                     return null;
                 }
-                StringBuilder down = new StringBuilder();
+                StringBuilder backup = new StringBuilder();
                 string presetName = "NORVEVO telemetry " + (this.ModemSerialNumber??"?") + " register backup " + DateTime.Now.ToString("yyyyMMdd HHmmss");
                 
                 
 
 
-                down.AppendLine("_PRESET_NAME:" + "\t" + presetName.ToString());
+                backup.AppendLine("_PRESET_NAME:" + "\t" + presetName.ToString());
                 
                 foreach(var reg in backupRegisters)
                 {
-                    down.AppendLine(reg.Name.ToString() + "\t" + reg.Value.ToString());
+                    backup.AppendLine(reg.Name.ToString() + "\t" + reg.Value.ToString());
 
 
                 }
 
-                return down;
+                return backup;
             }
             catch (Exception)
             {
@@ -324,10 +324,10 @@ namespace NORVEVO.telemetryStatus.I
                                 {
                                     if (r.Name.ToUpper().Trim() == pares[0].ToUpper().Trim())
                                     {
-                                        presetRegisterValuePare tempPlair = new presetRegisterValuePare();
-                                        tempPlair.register = r;
-                                        tempPlair.value = (uint)regVal;
-                                        preset.registerValuePares.Add(tempPlair);
+                                        presetRegisterValuePare pair = new presetRegisterValuePare();
+                                        pair.register = r;
+                                        pair.value = (uint)regVal;
+                                        preset.registerValuePares.Add(pair);
                                     }
                                 }
                             }
@@ -1691,14 +1691,14 @@ namespace NORVEVO.telemetryStatus.I
                 int maxGainRegNumber  = int.Parse(FileUtil.GetCsvValueAfterLeader(selfTestString, "Max Gain number(#)"));
                 int maxFreqRegNumber = int.Parse(FileUtil.GetCsvValueAfterLeader(selfTestString, "Max Frequenzy number(+)"));
                 int minFreqRegNumber = int.Parse(FileUtil.GetCsvValueAfterLeader(selfTestString, "Min Frequenzy number(+)"));
-                for (int gainZero = minGainRegNumber; gainZero <= maxGainRegNumber; gainZero++)
+                for (int gain = minGainRegNumber; gain <= maxGainRegNumber; gain++)
                 {
                     //create a new list and use that for this line
                     List<Register> gainLine = new List<Register>();
                     for (int freq = minFreqRegNumber; freq <= maxFreqRegNumber; freq++)
                     {
                         //find the register from the string
-                        tempRegister = FindRegisterFromName(format.Replace("#", gainZero.ToString()).Replace("+", freq.ToString()).Trim());
+                        tempRegister = FindRegisterFromName(format.Replace("#", gain.ToString()).Replace("+", freq.ToString()).Trim());
                         //add the register to line
                         gainLine.Add(tempRegister);
                         //add the register to the list of all registers
@@ -1784,14 +1784,14 @@ namespace NORVEVO.telemetryStatus.I
         {
 
             string nameSection = "NORVEVO telemetry " + this.ModemSerialNumber.ToString() + " log ";
-            string shipmentReport = GetSelftestReportString(relaySetting, timeStamp);
+            string selfTestReport = GetSelftestReportString(relaySetting, timeStamp);
 
             string path = System.IO.Path.Combine(corePath, nameSection + DateTime.Now.ToString("yyyyMMdd HHmmss") + String.Format(" self-test (relay {0}).stv", relaySetting));
 
             System.IO.Directory.CreateDirectory(corePath);
             using (StreamWriter sw = new StreamWriter(path, true))
             {
-                sw.WriteLine(shipmentReport);
+                sw.WriteLine(selfTestReport);
             }
             if (SelftestFileOpenedEvent != null)
             {

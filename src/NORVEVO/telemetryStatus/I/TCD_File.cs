@@ -115,8 +115,8 @@ namespace NORVEVO.telemetryStatus.I
             // read and keeps its default.
             try
             {
-                wirelineEnd = EnterprateWirelineEnd(GetValueAfterLeaderAndReplaseSlah(FileLeaders.WirelineEnd).Trim());
-                modemType = EnterprateModemVariant(GetValueAfterLeaderAndReplaseSlah(FileLeaders.ModemType).Trim());
+                wirelineEnd = InterpretWirelineEnd(GetValueAfterLeaderAndReplaseSlah(FileLeaders.WirelineEnd).Trim());
+                modemType = InterpretModemVariant(GetValueAfterLeaderAndReplaseSlah(FileLeaders.ModemType).Trim());
             }
             catch
             {
@@ -259,7 +259,7 @@ namespace NORVEVO.telemetryStatus.I
         /// Only the exact, case-sensitive text "Topside" or "Downhole" is accepted. Anything else
         /// throws, and the constructor records it.
         /// </summary>
-        private Modem.WirelineEnd EnterprateWirelineEnd(string textFromFile)
+        private Modem.WirelineEnd InterpretWirelineEnd(string textFromFile)
         {
             Modem.WirelineEnd modemEnd = Modem.WirelineEnd.Topside;
             if (textFromFile == "Topside") modemEnd = Modem.WirelineEnd.Topside;
@@ -275,17 +275,17 @@ namespace NORVEVO.telemetryStatus.I
         /// <summary>
         /// Only the exact text "QPSK" or "FSK" is accepted. Anything else throws.
         /// </summary>
-        private Modem.ModemVariant EnterprateModemVariant(string textFromFile)
+        private Modem.ModemVariant InterpretModemVariant(string textFromFile)
         {
-            Modem.ModemVariant var = Modem.ModemVariant.QPSK;
-            if (textFromFile == "QPSK") var = Modem.ModemVariant.QPSK;
-            else if (textFromFile == "FSK") var = Modem.ModemVariant.FSK;
+            Modem.ModemVariant variant = Modem.ModemVariant.QPSK;
+            if (textFromFile == "QPSK") variant = Modem.ModemVariant.QPSK;
+            else if (textFromFile == "FSK") variant = Modem.ModemVariant.FSK;
             else
             {
                 //unknown type in file
                 throw new InvalidDataException(Modem_Register_test.resStrings.errorMsgFileDefVarient);
             }
-            return var;
+            return variant;
         }
 
         /// <summary>

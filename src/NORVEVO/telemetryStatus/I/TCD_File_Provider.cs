@@ -75,25 +75,25 @@ namespace NORVEVO.telemetryStatus.I
             var Info = new List<ModemDescriptionInfo>();
             foreach (string fileName in Directory.GetFiles(tcdHolderFolder, "*." + definitionFileExtension))
             {
-                ModemDescriptionInfo giOb = new ModemDescriptionInfo();
+                ModemDescriptionInfo descriptionInfo = new ModemDescriptionInfo();
 
                 //fixed description:
-                giOb.DescriptionName = Path.GetFileNameWithoutExtension(fileName);
-                TCD_File desc = new TCD_File(GetFileFromName(giOb.DescriptionName), compatibleFWGeneratorVersions);
-                giOb.DescriptionVersion = fileDefinitionVerToInt(desc.DefinitionRev);
+                descriptionInfo.DescriptionName = Path.GetFileNameWithoutExtension(fileName);
+                TCD_File desc = new TCD_File(GetFileFromName(descriptionInfo.DescriptionName), compatibleFWGeneratorVersions);
+                descriptionInfo.DescriptionVersion = fileDefinitionVerToInt(desc.DefinitionRev);
 
 
 
 
                 // -1 carried over from the file means any revision.
-                giOb.ModemInfo.FWverMajor = desc.RevMajor;
-                giOb.ModemInfo.FWverMinor = desc.RevMinor;
-                giOb.ModemInfo.Variant = desc.Variant;
-                giOb.ModemInfo.WireLineEnd = desc.WirelineEnd;
+                descriptionInfo.ModemInfo.FWverMajor = desc.RevMajor;
+                descriptionInfo.ModemInfo.FWverMinor = desc.RevMinor;
+                descriptionInfo.ModemInfo.Variant = desc.Variant;
+                descriptionInfo.ModemInfo.WireLineEnd = desc.WirelineEnd;
 
                 desc = null;
 
-                Info.Add(giOb);
+                Info.Add(descriptionInfo);
             }
             return Info;
         }

@@ -695,7 +695,7 @@ namespace NORVEVO.telemetryStatus.I.data
         {
             bufferGraphAlternateLastUpdated = DateTime.Now;
             intervalMS = bufferInterval;
-            bool foundRegister = false;
+            bool foundLevel = false;
 
             string[] StatusDescriptionArray = statusDescriptionLine.Split('\t');
             name = StatusDescriptionArray[(int)descColumn.Name].Trim();
@@ -739,24 +739,23 @@ namespace NORVEVO.telemetryStatus.I.data
                 throw new System.ArgumentException("Register name not found in Data description line", "Data item: " + name + "  Register name: " + possibleRegisterName);
             }
 
-            // foundRegister is reused here as a flag meaning the level was recognised. A blank
-            // level means NotAvailable.
-            foundRegister = false;
+            // A blank level means NotAvailable.
+            foundLevel = false;
             foreach (AccessLevel availA in (AccessLevel[])Enum.GetValues(typeof(AccessLevel)))
             {
                 if (availA.ToString().Trim().ToUpper() == StatusDescriptionArray[(int)descColumn.Status].Trim().ToUpper())
                 {
                     statusLevel = availA;
-                    foundRegister = true;
+                    foundLevel = true;
                     break;
                 }
             }
             if (StatusDescriptionArray[(int)descColumn.Status].Trim().ToUpper() == "")
             {
                 statusLevel = AccessLevel.NotAvailable;
-                foundRegister = true;
+                foundLevel = true;
             }
-            if (foundRegister == false)
+            if (foundLevel == false)
             {
                 throw new System.ArgumentException("StatusLevel value not valid in Data description line",
                     "Data item: " + name + " value: " + StatusDescriptionArray[(int)descColumn.Status]);
@@ -764,7 +763,7 @@ namespace NORVEVO.telemetryStatus.I.data
 
 
 
-            foundRegister = false;
+            foundLevel = false;
             foreach (AccessLevel availA in (AccessLevel[])Enum.GetValues(typeof(AccessLevel)))
             {
                 if (availA.ToString().Trim().ToUpper() == StatusDescriptionArray[(int)descColumn.Setting].Trim().ToUpper())
@@ -777,38 +776,38 @@ namespace NORVEVO.telemetryStatus.I.data
                         settingLevel = AccessLevel.Advanced;
                     }
 
-                    foundRegister = true;
+                    foundLevel = true;
                     break;
                 }
             }
             if (StatusDescriptionArray[(int)descColumn.Setting].Trim().ToUpper() == "")
             {
                 settingLevel = AccessLevel.NotAvailable;
-                foundRegister = true;
+                foundLevel = true;
             }
-            if (foundRegister == false)
+            if (foundLevel == false)
             {
                 throw new System.ArgumentException("SettingLevel value not valid in Data description line",
                     "Data item: " + name + " value: " + StatusDescriptionArray[(int)descColumn.Setting]);
 
             }
 
-            foundRegister = false;
+            foundLevel = false;
             foreach (AccessLevel availA in (AccessLevel[])Enum.GetValues(typeof(AccessLevel)))
             {
                 if (availA.ToString().Trim().ToUpper() == StatusDescriptionArray[(int)descColumn.Dynamic].Trim().ToUpper())
                 {
                     dynamicLevel = availA;
-                    foundRegister = true;
+                    foundLevel = true;
                     break;
                 }
             }
             if (StatusDescriptionArray[(int)descColumn.Dynamic].Trim().ToUpper() == "")
             {
                 dynamicLevel = AccessLevel.NotAvailable;
-                foundRegister = true;
+                foundLevel = true;
             }
-            if (foundRegister == false)
+            if (foundLevel == false)
             {
                 throw new System.ArgumentException("DynamicLevel value not valid in Data description line",
                     "Data item: " + name + " value: " + StatusDescriptionArray[(int)descColumn.Dynamic]);
