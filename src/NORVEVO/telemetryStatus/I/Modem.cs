@@ -273,11 +273,11 @@ namespace NORVEVO.telemetryStatus.I
                 
 
 
-                backup.AppendLine("_PRESET_NAME:" + "\t" + presetName.ToString());
+                backup.AppendLine("_PRESET_NAME:" + "\t" + presetName);
                 
                 foreach(var reg in backupRegisters)
                 {
-                    backup.AppendLine(reg.Name.ToString() + "\t" + reg.Value.ToString());
+                    backup.AppendLine(reg.Name + "\t" + reg.Value.ToString());
 
 
                 }
@@ -1370,7 +1370,7 @@ namespace NORVEVO.telemetryStatus.I
                     if (temposList.Count() >= 3)
                     {
                         //one of three are empty
-                        FindDataFromName(temposList[0]).MakeConditionalyVisible((ModemDataBool)FindDataFromName(temposList[1]), temposList[2].ToString().Trim().ToUpper() == "T");
+                        FindDataFromName(temposList[0]).MakeConditionalyVisible((ModemDataBool)FindDataFromName(temposList[1]), temposList[2].Trim().ToUpper() == "T");
                     }
                 }
             }
@@ -1382,7 +1382,7 @@ namespace NORVEVO.telemetryStatus.I
              
             try
             {
-                if (FileUtil.GetCsvValueAfterLeader(spesialString, "Preset backup enabled:").ToString() == "T")
+                if (FileUtil.GetCsvValueAfterLeader(spesialString, "Preset backup enabled:") == "T")
                 {
                     this.SpecBackupEnabled = true;
                     //has stronger boundry then register rw, for now it is the same...
@@ -1393,8 +1393,8 @@ namespace NORVEVO.telemetryStatus.I
                     for (int i = 1; i <= 21; i++)
                     {
                         string backupSkip;
-                        backupSkip = FileUtil.GetCsvValueAfterLeader(spesialString, "Backup skipp " + i.ToString() + ":").ToString();
-                        if (backupSkip.ToString() != "")
+                        backupSkip = FileUtil.GetCsvValueAfterLeader(spesialString, "Backup skipp " + i.ToString() + ":");
+                        if (backupSkip != "")
                         {
                             backupRegisters.Remove(FindRegisterFromName(backupSkip));
                         }

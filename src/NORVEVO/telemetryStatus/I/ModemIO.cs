@@ -241,7 +241,7 @@ namespace NORVEVO.telemetryStatus.I
                 // The constructor's flag is the inverse of mapAvailableRegisters, so a plain queue
                 // pre-marks registers already unavailable as processed and skips them, while a mapping
                 // queue retries every register so its availability can be re-established.
-                foreach (Register r in registerListe) { QueueRegisterPack qp = new QueueRegisterPack((r as Register), !mapAvailableRegisters); queueItem.list.Add(qp); }
+                foreach (Register r in registerListe) { QueueRegisterPack qp = new QueueRegisterPack(r, !mapAvailableRegisters); queueItem.list.Add(qp); }
                 queueItem.queueID = queueID;
                 queueItem.highPri = highPri;
                 queueItem.requireCorrectWriteReadback = requireCorrectReadBack;
@@ -333,7 +333,7 @@ namespace NORVEVO.telemetryStatus.I
             writeTimestamp = DateTime.Now;
             // The reply is expected to be exactly 7 bytes within a 100 ms timeout; if the write
             // fails or times out, readData is set to null instead.
-            if (iOInterface.WriteStringReadStringFixedSize(writeData = Protocol.RegisterRead.GetStringCommandReadRegister(register.Address), 7, out readData, 100))
+            if (iOInterface.WriteStringReadStringFixedSize(writeData = Protocol.RegisterRead.GetStringCommandReadRegister(register.Address), Protocol.Register.ReplyLength, out readData, 100))
             {
                 register.Value = Protocol.Register.GetRegisterValueFromReply(readData, register.Address);
                 readTimestamp = DateTime.Now;
@@ -356,7 +356,7 @@ namespace NORVEVO.telemetryStatus.I
         private bool writeRegister(RegisterRW register, out List<byte> writeData, out DateTime writeTimestamp, out List<byte> readData, out DateTime readTimestamp, bool requireCorrectReadback = true)
         {
             writeTimestamp = DateTime.Now;
-            if (iOInterface.WriteStringReadStringFixedSize(writeData = Protocol.RegisterWrite.GetStringCommandWriteRegister(register.TargetValue, register.Address), 7, out readData, 100))
+            if (iOInterface.WriteStringReadStringFixedSize(writeData = Protocol.RegisterWrite.GetStringCommandWriteRegister(register.TargetValue, register.Address), Protocol.Register.ReplyLength, out readData, 100))
             {
                 register.Value = Protocol.Register.GetRegisterValueFromReply(readData, register.Address);
                 readTimestamp = DateTime.Now;
@@ -569,9 +569,8 @@ namespace NORVEVO.telemetryStatus.I
         {
             int choosenIndex =-1;
             bool readback =false;
-            QueueItem oqItem = new QueueItem();
-            QueueRegisterPack oqrp = new QueueRegisterPack();
-            oqItem = qItem;
+            QueueItem oqItem = qItem;
+            QueueRegisterPack oqrp;
 
             List<byte> writeDataByte = new List<byte>();
             DateTime writeTimestamp= new DateTime();
@@ -629,7 +628,7 @@ namespace NORVEVO.telemetryStatus.I
                 {
                     // Completion is the fraction of registers processed so far; for example 3 of 4
                     // processed gives 0.75. Failed registers count as processed too.
-                    ModemIOMessageProccessedEventArguments m = new ModemIOMessageProccessedEventArguments(qItem.queueID, ((from p in oqItem.list where p.hasBeenProcessed == true select p).Count()) / (double)(oqItem.list.Count), qItem.list[choosenIndex].numberOfRetries, qItem.list[choosenIndex].register, writeDataByte, writeTimestamp, readDataByte,readTimestamp, readback, oqItem.write);
+                    ModemIOMessageProccessedEventArguments m = new ModemIOMessageProccessedEventArguments(qItem.queueID, processedCount / (double)(oqItem.list.Count), qItem.list[choosenIndex].numberOfRetries, qItem.list[choosenIndex].register, writeDataByte, writeTimestamp, readDataByte,readTimestamp, readback, oqItem.write);
                     MessageProcessedHandler(this, m);
                 }
             }

@@ -90,7 +90,7 @@ namespace NORVEVO.telemetryStatus.I
                 // Any length other than seven bytes is rejected before indexing, so the fixed
                 // index reads below can never go out of range. An empty list also returns null
                 // here.
-                if (incommingData.Count != CmdLength)
+                if (incommingData.Count != ReplyLength)
                     return null;
 
                 // Copied to an array so the checks below index by the named frame positions.
@@ -135,13 +135,13 @@ namespace NORVEVO.telemetryStatus.I
                 // Frame layout: STX, address byte, four value bytes from most to least
                 // significant, then ETX. Writing 0x12345678 to address 5 gives 02 85 12 34 56 78
                 // 03.
-                return new List<byte>(new byte[]{   (byte) STXvalue, 
-                                                    (byte) maskedAddress, 
+                return new List<byte>(new byte[]{   STXvalue, 
+                                                    maskedAddress, 
                                                     (byte) (registerValue >> 24),
                                                     (byte) (registerValue >> 16),
                                                     (byte) (registerValue >> 8),
                                                     (byte) (registerValue), 
-                                                    (byte) ETXvalue});
+                                                    ETXvalue});
             }
             #endregion
         }

@@ -92,12 +92,7 @@ namespace NORVEVO.telemetryStatus.I
             if (compatibleDefinitionMajorVersions != null)
             {
                 int MajGenRev;
-                int parsedGenRev;
-                if (Int32.TryParse(generatorRev.Split('.')[0], out parsedGenRev))
-                {
-                    MajGenRev = parsedGenRev;
-                }
-                else
+                if (!Int32.TryParse(generatorRev.Split('.')[0], out MajGenRev))
                 {
                     // No listed version can equal this, so an unparsable generator field is always
                     // reported.

@@ -91,7 +91,6 @@ namespace NORVEVO.telemetryStatus.I
                 descriptionInfo.ModemInfo.Variant = desc.Variant;
                 descriptionInfo.ModemInfo.WireLineEnd = desc.WirelineEnd;
 
-                desc = null;
 
                 Info.Add(descriptionInfo);
             }

@@ -141,10 +141,10 @@ namespace NORVEVO.telemetryStatus.I.data
             // register's value are present.
             if (decodeType == DecodeType.SignalQ)
             {
-                if (GetRelevantPartOfRegisterValue(false) == (uint?)null) { return false; }
+                if (GetRelevantPartOfRegisterValue(false) == null) { return false; }
                 if (SecondaryDataRegister != null)
                 {
-                    if (SecondaryDataRegister.Value != (uint?)null)
+                    if (SecondaryDataRegister.Value != null)
                     {
                         return true;
                     }
@@ -154,7 +154,7 @@ namespace NORVEVO.telemetryStatus.I.data
             }
             else
             {
-                if (GetRelevantPartOfRegisterValue(false) == (uint?)null) { return false; }
+                if (GetRelevantPartOfRegisterValue(false) == null) { return false; }
                 return true;
             }
         }
@@ -163,7 +163,7 @@ namespace NORVEVO.telemetryStatus.I.data
             uint val;
             System.Text.StringBuilder ss = new System.Text.StringBuilder();
 
-            if ((GetRelevantPartOfRegisterValue(getSP)) == (uint?)null)
+            if ((GetRelevantPartOfRegisterValue(getSP)) == null)
             {
                 return null;
             }
@@ -173,19 +173,19 @@ namespace NORVEVO.telemetryStatus.I.data
                 // Hardware layout is high 16 bits, then two 8-bit fields: 0x00010203 prints as
                 // "1.2R3", and firmware prints it as "1R2.3".
                 case DecodeType.ModemHw:
-                    ss.Append(((val & (uint)(0xffff0000)) >> 16).ToString() + ".");
-                    ss.Append(((val & (uint)(0x0000ff00)) >> 8).ToString() + "R");
-                    ss.Append((val & (uint)(0x000000ff)).ToString());
+                    ss.Append(((val & 0xffff0000) >> 16).ToString() + ".");
+                    ss.Append(((val & 0x0000ff00) >> 8).ToString() + "R");
+                    ss.Append((val & 0x000000ff).ToString());
                     break;
                 case DecodeType.ModemFw:
-                    ss.Append(((val & (uint)(0xffff0000)) >> 16).ToString() + "R");
-                    ss.Append(((val & (uint)(0x0000ff00)) >> 8).ToString() + ".");
-                    ss.Append((val & (uint)(0x000000ff)).ToString());
+                    ss.Append(((val & 0xffff0000) >> 16).ToString() + "R");
+                    ss.Append(((val & 0x0000ff00) >> 8).ToString() + ".");
+                    ss.Append((val & 0x000000ff).ToString());
                     break;
                 case DecodeType.SignalQ:
                     if (SecondaryDataRegister != null)
                     {
-                        if (SecondaryDataRegister.Value != (uint?)null)
+                        if (SecondaryDataRegister.Value != null)
                         {
                             // When the selected bit of the secondary register is set, the item
                             // reports "0" whatever the primary value is.
@@ -214,7 +214,7 @@ namespace NORVEVO.telemetryStatus.I.data
         public bool SetValue(string newValue)
         {
             uint? val = calculateValueFromCode(newValue);
-            if (val == (uint?)null)
+            if (val == null)
             {
                 return false;
             }
@@ -254,7 +254,7 @@ namespace NORVEVO.telemetryStatus.I.data
         public override double ToDouble()
         {
             uint val;
-            if ((GetRelevantPartOfRegisterValue(false)) == (uint?)null)
+            if ((GetRelevantPartOfRegisterValue(false)) == null)
             {
                 return double.NaN;
             }
@@ -262,9 +262,9 @@ namespace NORVEVO.telemetryStatus.I.data
             switch (decodeType)
             {
                 case DecodeType.ModemHw:
-                    return ((val & (uint)(0xffff0000)) >> 16) + ((val & (uint)(0x0000ffff)) / 65536.0);
+                    return ((val & 0xffff0000) >> 16) + ((val & 0x0000ffff) / 65536.0);
                 case DecodeType.ModemFw:
-                    return ((val & (uint)(0xffffff00)) >> 8) + ((val & (uint)(0x000000ff)) / 256.0);
+                    return ((val & 0xffffff00) >> 8) + ((val & 0x000000ff) / 256.0);
                 case DecodeType.SignalQ:
                     try
                     {

@@ -117,7 +117,7 @@ namespace NORVEVO.telemetryStatus.I.data
                 ComboBox c = new ComboBox();
                 foreach (string s in enumTexts)
                 {
-                    c.Items.Add(s.ToString());
+                    c.Items.Add(s);
                 }
                 // The do-not-change text is added last so the user can choose to leave the setting
                 // alone.
@@ -133,7 +133,7 @@ namespace NORVEVO.telemetryStatus.I.data
             ss.AppendLine(Name);
             for (int i = 0; i < enumTexts.Count; i++)
             {
-                ss.Append(enumTexts[i].ToString()).Append("\t(").Append(enumVals[i].ToString()).AppendLine(")");
+                ss.Append(enumTexts[i]).Append("\t(").Append(enumVals[i].ToString()).AppendLine(")");
             }
             ss.Append(invalidText).Append("\t(").Append("Unknown/Not available/Do not change").Append(")");
             return ss.ToString();
@@ -154,9 +154,9 @@ namespace NORVEVO.telemetryStatus.I.data
         }
         public override int? GetValue(bool getSP = false)
         {
-            if ((GetRelevantPartOfRegisterValue(getSP)) == (uint?)(null))
+            if ((GetRelevantPartOfRegisterValue(getSP)) == null)
             {
-                return (int?)null;
+                return null;
             }
             return (int)GetRelevantPartOfRegisterValue(getSP);
         }
@@ -206,7 +206,7 @@ namespace NORVEVO.telemetryStatus.I.data
             }
             // A missing current value is treated as -1, so unmatched text then counts as
             // unchanged.
-            if (GetIndexFromString(settingControl.Text) == (GetValue() == (int?)null ? -1 : GetValue()))
+            if (GetIndexFromString(settingControl.Text) == (GetValue() == null ? -1 : GetValue()))
             {
                 return true;
             }

@@ -50,9 +50,9 @@ namespace NORVEVO.telemetryStatus.I.data
         }
         public override uint? GetValue(bool getSP = false)
         {
-            if (GetRelevantPartOfRegisterValue(getSP) == (uint?)(null))
+            if (GetRelevantPartOfRegisterValue(getSP) == null)
             {
-                return (uint?)null;
+                return null;
             }
             return GetRelevantPartOfRegisterValue(getSP).Value;
         }
@@ -76,7 +76,7 @@ namespace NORVEVO.telemetryStatus.I.data
         public override bool CheckIfSettingValueUnChanged(Control settingControl)
         {
             uint? val = EBSUtil.UInt32FromHexOrDec(settingControl.Text);
-            if (val == (uint?)null)
+            if (val == null)
             {
                 // Text that cannot be parsed counts as changed.
                 return false;

@@ -119,7 +119,7 @@ namespace NORVEVO.telemetryStatus.I.data
             // gives NaN, so callers must handle NaN rather than null.
             if (signed)
             {
-                if (GetRelevantPartOfRegisterValueSigned(getSP) == (int?)null)
+                if (GetRelevantPartOfRegisterValueSigned(getSP) == null)
                 {
                     return double.NaN;
                 }
@@ -127,7 +127,7 @@ namespace NORVEVO.telemetryStatus.I.data
             }
             else
             {
-                if (GetRelevantPartOfRegisterValue(getSP) == (uint?)null)
+                if (GetRelevantPartOfRegisterValue(getSP) == null)
                 {
                     return double.NaN;
                 }
@@ -166,7 +166,7 @@ namespace NORVEVO.telemetryStatus.I.data
                 long newRegVal = (long)((newValue - offset) / gain);
                 if (newRegVal < 0)
                 {
-                    newRegVal = newRegVal + (long)(4294967296);
+                    newRegVal = newRegVal + 4294967296;
                 }
                 return UpdateRelevantPartOfRegisterSetpoint((uint)(newRegVal));
             }

@@ -308,7 +308,7 @@ namespace NORVEVO.telemetryStatus.I.reg
         {
             if (this.value == null) return double.NaN;
             uint value = (uint)this.value;
-            return (double)value;
+            return value;
         }
 
         public string ToString(string format, IFormatProvider provider)

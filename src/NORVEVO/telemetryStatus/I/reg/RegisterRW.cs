@@ -56,14 +56,14 @@ namespace NORVEVO.telemetryStatus.I.reg
             // The frame is STX, the address with bit 7 set as the write flag, the target in four
             // bytes big-endian, then ETX. It is built on each call, so it carries the current
             // TargetValue.
-            byte[] bytes = new byte[7] {
-                0x02,
-                (byte)((byte)Address | 0x80),
-                (byte)((uint)(TargetValue >> 24)),
-                (byte)((uint)(TargetValue >> 16)),
-                (byte)((uint)(TargetValue >> 8)),
-                (byte)((uint)(TargetValue >> 0)),
-                0x03
+            byte[] bytes = new byte[Protocol.Register.CmdLength] {
+                Protocol.Core.STXvalue,
+                (byte)(Address | Protocol.RegisterWrite.OrMaskAddress),
+                (byte)(TargetValue >> 24),
+                (byte)(TargetValue >> 16),
+                (byte)(TargetValue >> 8),
+                (byte)(TargetValue >> 0),
+                Protocol.Core.ETXvalue
             };
             // Latin-1 maps every byte to the char of the same code, so bytes of 0x80 and above
             // round-trip through the string.
