@@ -53,18 +53,9 @@ namespace NORVEVO.telemetryStatus.I.reg
 
         public string getWriteCommand()
         {
-            // The frame is STX, the address with bit 7 set as the write flag, the target in four
-            // bytes big-endian, then ETX. It is built on each call, so it carries the current
-            // TargetValue.
-            byte[] bytes = new byte[Protocol.Register.CmdLength] {
-                Protocol.Core.STXvalue,
-                (byte)(Address | Protocol.RegisterWrite.OrMaskAddress),
-                (byte)(TargetValue >> 24),
-                (byte)(TargetValue >> 16),
-                (byte)(TargetValue >> 8),
-                (byte)(TargetValue >> 0),
-                Protocol.Core.ETXvalue
-            };
+            // The frame is the protocol's write command, built on each call, so it carries the
+            // current TargetValue.
+            byte[] bytes = Protocol.RegisterWrite.GetStringCommandWriteRegister(TargetValue, Address).ToArray();
             // Latin-1 maps every byte to the char of the same code, so bytes of 0x80 and above
             // round-trip through the string.
             writeString = System.Text.Encoding.GetEncoding(28591).GetString(bytes);
